@@ -1,6 +1,16 @@
 using UnityEngine;
 using Xunit;
 using static Play;
+using static H;
+
+file static class H {
+	internal static GameObject N(string name, bool on = true)
+	{
+		GameObject go = Obj(name, 0, 0, 0, null, false);
+		go.SetActive(on);
+		return go;
+	}
+}
 
 public class Level011Test {
 	[Fact]
@@ -50,5 +60,165 @@ public class Level011Test {
 		Assert.True(ExitOpen);
 		Tap(GameObject.Find("Exit"));
 		Assert.Equal(12, Application.requestedLevel);
+	}
+}
+
+public class Level006Test {
+	[Fact]
+	public void IndiaStopsAtRopeAndKeyOpensExit()
+	{
+		Level006Controller c = Level<Level006Controller>(6);
+		c.india = Obj("india", -3, 1);
+		c.horseAudio = N("horse");
+		c.rope = Obj("rope", 2, 1);
+		Level006Rope r = c.rope.AddComponent<Level006Rope>();
+		r.india = c.india;
+		r.smoke = r.smokeBottom = N("smoke", false);
+		r.gun1 = N("gun1", false);
+		r.india_dead = N("india_dead", false);
+		GameObject door = Obj("door", 3, 0);
+		r.key = Off(Item("key", 0, 2, "openDoor", door));
+		Step();
+		Step(2);
+		float x = c.india.transform.position.x;
+		Assert.True(x > -3 && x < 2);
+		Meet(c.india, c.rope);
+		Assert.False(c.india.activeSelf);
+		Assert.True(r.india_dead.activeSelf);
+		Step(3);
+		Assert.Equal(x, c.india.transform.position.x);
+		Pick(r.key);
+		Use(r.key, door);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void TapOnGunColliderFiresHoleAtTapPoint()
+	{
+		Level006Controller c = Level<Level006Controller>(6);
+		Level006GunCollider g = Obj("gunCollider", 0, 1).AddComponent<Level006GunCollider>();
+		g.hole = N("hole");
+		g.gun = N("gun");
+		GameObject shot = Off(Obj("shot", 0, 0, 0, g.gun, false));
+		Step();
+		Down(new Vector3(0.25f, 1.25f, 0));
+		Up();
+		Assert.Equal(new Vector3(0.25f, 1.25f, 0), GameObject.Find("hole(Clone)").transform.position);
+		Assert.True(shot.activeSelf);
+		Step(0.1f);
+		Assert.False(shot.activeSelf);
+	}
+}
+
+public class Level007Test {
+	static Level007Controller Build()
+	{
+		Level007Controller c = Level<Level007Controller>(7);
+		c.gameObject.AddComponent<ShakeListener>().shakeMessage = "showCapOpen";
+		c.flag = Obj("flag", -2, 2);
+		c.flagshtog = Obj("flagshtog", -2, 0);
+		c.swordAudio = c.horseAudio = c.knutAudio = N("audio");
+		c.sword = Item("sword", 0, 2, "swordToFlagshtok", c.flag);
+		c.capOpen = N("capOpen", false);
+		c.capClose = N("capClose");
+		c.stupica = Obj("stupica", 2, 1);
+		c.kruck2 = N("kruck2", false);
+		c.rope = Off(Item("rope", 1, 2, "showRope", c.stupica));
+		c.wheel = Off(Item("wheel", -3, 1, "wheelToPosition", c.stupica));
+		c.wheel2 = N("wheel2", false);
+		c.ropes = Off(Obj("ropes", 2, -1));
+		c.ropes.AddComponent<Level007Rope>();
+		c.telega = Obj("telega", 3, 2);
+		c.telega.AddComponent<Level007Telega>();
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void CartLeavesAndExitOpens()
+	{
+		Level007Controller c = Build();
+		GameObject kruck = Item("kruck", -1, 2, "kruckToPos", c.stupica);
+		Pick(c.sword, kruck);
+		Use(c.sword, c.flag);
+		Shake();
+		Assert.True(c.capOpen.activeSelf);
+		Step(1);
+		Pick(c.rope, c.wheel);
+		Use(kruck, c.stupica);
+		Use(c.rope, c.stupica);
+		Assert.True(c.ropes.activeSelf);
+		Drag(c.ropes.transform.position, Vector3.zero);
+		Use(c.wheel, c.stupica);
+		Assert.True(c.wheel2.activeSelf);
+		Drag(c.telega.transform.position, Vector3.zero);
+		Step(2.5f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void StepsOutOfOrderDoNothing()
+	{
+		Level007Controller c = Build();
+		Shake();
+		Assert.False(c.capOpen.activeSelf);
+		Drag(c.telega.transform.position, Vector3.zero);
+		Step(3);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level008Test {
+	static GameObject[] items;
+
+	static Level008Controller Build()
+	{
+		Level008Controller c = Level<Level008Controller>(8);
+		c.horse = Obj("horse", 1, 0);
+		c.knutAudio = N("knut");
+		c.pokrivalo = N("pokrivalo", false);
+		c.sedlo = N("sedlo", false);
+		c.uzda = N("uzda", false);
+		Level008Comb comb = Obj("comb", -3, 2, -1).AddComponent<Level008Comb>();
+		comb.horse = c.horse;
+		comb.muds = new[] { Obj("mud1", 1, 1), Obj("mud2", 1, -1) };
+		items = new GameObject[4];
+		string[] uses = { "showPokrivalo", "showSedlo", "showUzda", "hideHorse" };
+		for (int i = 0; i < 4; i++) {
+			items[i] = Item("item" + i, -3 + i, -2, uses[i], c.horse);
+		}
+		Step();
+		Pick(items);
+		return c;
+	}
+
+	[Fact]
+	public void CleanHorseDressedLeavesAndExitOpens()
+	{
+		Level008Controller c = Build();
+		Level008Comb comb = Object.FindObjectOfType<Level008Comb>();
+		Down(comb.transform.position);
+		foreach (GameObject mud in comb.muds) {
+			Meet(comb.gameObject, mud);
+			Meet(comb.gameObject, mud);
+		}
+		Up();
+		Assert.True(comb.isHorseCleaned);
+		foreach (GameObject item in items) {
+			Use(item, c.horse);
+		}
+		Assert.True(c.sedlo.activeSelf && c.uzda.activeSelf);
+		Step(2.5f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void ItemsStayBeforeCleaning()
+	{
+		Level008Controller c = Build();
+		Use(items[0], c.horse);
+		Assert.True(InSlot(items[0]));
+		Assert.False(c.pokrivalo.activeSelf);
 	}
 }
