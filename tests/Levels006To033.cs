@@ -222,3 +222,153 @@ public class Level008Test {
 		Assert.False(c.pokrivalo.activeSelf);
 	}
 }
+
+public class Level009Test {
+	static Level009Controller Build()
+	{
+		Level009Controller c = Level<Level009Controller>(9);
+		c.gameObject.AddComponent<BoxCollider2D>();
+		c.bariel = N("bariel");
+		c.gun1 = N("gun1");
+		c.gun2 = N("gun2", false);
+		Obj("shot", 0, 0, 0, c.gun2, false);
+		c.hole = N("hole");
+		c.perezaryadka = N("perezaryadka");
+		GameObject sparks = N("sparks", false), wood = N("wood");
+		for (int i = 1; i <= 4; i++) {
+			Level009Shurup s = Obj("shurup" + i, -3 + i, 2, -1).AddComponent<Level009Shurup>();
+			s.sparks = sparks;
+			s.wood1 = s.wood2 = wood;
+		}
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void FourScrewsShotOpenExit()
+	{
+		Level009Controller c = Build();
+		for (int i = 0; i < 3; i++) {
+			c.tapToBariel();
+			Step(0.2f);
+		}
+		Assert.False(c.bariel.activeSelf);
+		c.showPistol();
+		Step(2.2f);
+		Assert.True(c.gun2.activeSelf);
+		for (int i = 1; i <= 4; i++) {
+			Tap(GameObject.Find("shurup" + i));
+		}
+		Assert.True(c.isWood1Dead && c.isWood2Dead);
+		Step(2);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void ScrewsIgnoreTapsBeforeGun()
+	{
+		Build();
+		GameObject s = GameObject.Find("shurup1");
+		Tap(s);
+		Assert.True(s.activeSelf);
+	}
+}
+
+public class Level010Test {
+	static Level010Controller Build()
+	{
+		Level010Controller c = Level<Level010Controller>(10);
+		c.gameObject.AddComponent<ShakeListener>().shakeMessage = "eagleFly";
+		c.GetComponent<ShakeListener>().enabled = false;
+		c.sprEgles = new Sprite[2];
+		c.eagle = Obj("eagle", 0, 2);
+		c.krukTop = N("krukTop", false);
+		c.wheel2 = N("wheel2", false);
+		c.ropes = N("ropes", false);
+		c.cherep = Obj("cherep", -2, 0.5f);
+		c.rope2 = N("rope2");
+		c.rope3 = N("rope3");
+		c.doorlock = Off(Obj("doorlock", 3, 0));
+		c.key = Item("key", -1, 0, "openDoor", c.doorlock);
+		c.key.GetComponent<BoxCollider2D>().enabled = false;
+		c.wheel = Obj("wheel", 2, 1);
+		c.wheel.AddComponent<Level010Wheel>();
+		string[] uses = { "showKruckTop", "showWheelRight", "showRope" };
+		for (int i = 0; i < 3; i++) {
+			Item("item" + i, -3 + i, 1.5f, uses[i], c.eagle).GetComponent<Entity>().pickUpMessage = "addEntity";
+		}
+		Step();
+		Pick(GameObject.Find("item0"), GameObject.Find("item1"), GameObject.Find("item2"));
+		return c;
+	}
+
+	[Fact]
+	public void EagleFlightRopeAndWheelFreeKey()
+	{
+		Level010Controller c = Build();
+		Shake();
+		for (int i = 0; i < 3; i++) {
+			Use(GameObject.Find("item" + i), c.eagle);
+		}
+		Assert.True(c.ropes.activeSelf);
+		Drag(c.wheel.transform.position, new Vector3(2, -1, 0));
+		Assert.True(c.doorlock.activeSelf);
+		Pick(c.key);
+		Use(c.key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void RestingEagleKeepsItem()
+	{
+		Level010Controller c = Build();
+		GameObject item = GameObject.Find("item0");
+		Use(item, c.eagle);
+		Assert.True(InSlot(item));
+		Assert.False(c.krukTop.activeSelf);
+	}
+}
+
+public class Level012Test {
+	static Level012Controller Build()
+	{
+		Level012Controller c = Level<Level012Controller>(12);
+		c.luk = N("luk");
+		c.bochka = Obj("bochka", -2, 0, -1);
+		c.bochka.AddComponent<DragListener>();
+		c.bochka.AddComponent<Level012Bochka>();
+		Step();
+		return c;
+	}
+
+	static void BarrelOverTrum(GameObject bochka)
+	{
+		GameObject trum = Obj("trum", 1, 0);
+		Drag(bochka.transform.position, trum.transform.position, false);
+		Meet(bochka, trum);
+		Up();
+	}
+
+	[Fact]
+	public void HatchFirstThenBarrelOpensExit()
+	{
+		Level012Controller c = Build();
+		c.clickToLuk();
+		BarrelOverTrum(c.bochka);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void BarrelWaitsOverShutHatch()
+	{
+		Level012Controller c = Build();
+		BarrelOverTrum(c.bochka);
+		Step(2);
+		Assert.False(ExitOpen);
+		c.clickToLuk();
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
