@@ -372,3 +372,50 @@ public class Level012Test {
 		Assert.True(ExitOpen);
 	}
 }
+
+public class Level026Test {
+	static GameObject Tool(string name, float x, string use, GameObject target)
+	{
+		GameObject go = Item(name, x, 2, use, target);
+		go.GetComponent<Entity>().receiver = target;
+		Pick(go);
+		return go;
+	}
+
+	[Fact]
+	public void CannonShotBreaksWallSmokeStaysGone()
+	{
+		Level026Controller c = Level<Level026Controller>(26);
+		c.smoke = N("smoke", false);
+		GameObject p = Obj("pushka", -1, 0);
+		Level026Pushka_state1 s = p.AddComponent<Level026Pushka_state1>();
+		p.AddComponent<ShakeListener>().shakeMessage = "showBariel";
+		p.GetComponent<ShakeListener>().receiver = p;
+		Off(Obj("fire", 0, 0, 0, p, false));
+		Off(Obj("smoke", 0, 0, 0, p, false));
+		s.arrCores = new[] { Obj("core1", -3, 1) };
+		s.bariel = N("bariel");
+		s.zalpAudio = s.movingAudio = N("audio");
+		s.wall = N("wall");
+		Step();
+		Drag(p.transform.position, new Vector3(0, 0, 0), false);
+		Step(0.5f);
+		Up();
+		Assert.Equal(1, p.transform.position.x);
+		Use(Tool("poroh", -2, "porohToPushka", p), p);
+		Use(Tool("stick", -1, "stickToPuskaStep", p), p);
+		Meet(s.arrCores[0], p);
+		Assert.False(s.arrCores[0].activeSelf);
+		Tap(p);
+		Shake();
+		Step(0.5f);
+		Assert.Equal(-2, s.bariel.transform.position.x, 2);
+		Use(Tool("torch", 0, "fakelToPushka", p), p);
+		Assert.True(s.isPushkaFire);
+		Step(3.5f);
+		Assert.False(s.wall.activeSelf);
+		Assert.True(ExitOpen);
+		Step(5);
+		Assert.Equal(0, c.smoke.GetComponent<SpriteRenderer>().color.a);
+	}
+}
