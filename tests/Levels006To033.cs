@@ -419,3 +419,172 @@ public class Level026Test {
 		Assert.Equal(0, c.smoke.GetComponent<SpriteRenderer>().color.a);
 	}
 }
+
+public class Level027Test {
+	static Level027Controller Build()
+	{
+		Level027Controller c = Level<Level027Controller>(27);
+		c.wood = Obj("wood", 1, 0);
+		c.lopata = Obj("lopata", -1, 0, -1);
+		DragListener d = c.lopata.AddComponent<DragListener>();
+		d.dragAreaFrom = new Vector2(-1, -1);
+		d.dragAreaTo = new Vector2(-1, 0);
+		Level027Lopata l = c.lopata.AddComponent<Level027Lopata>();
+		l.toolbox = N("toolbox");
+		l.ring = l.ring_part = Obj("ring", -1, 1);
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void AxeFreesShovelAndExitOpens()
+	{
+		Level027Controller c = Build();
+		GameObject axe = Item("axe", -3, 2, "axToWood", c.wood);
+		axe.GetComponent<Entity>().pickUpMessage = "rotateTopor";
+		Pick(axe);
+		for (int i = 0; i < 3; i++) {
+			Use(axe, c.wood);
+		}
+		Assert.False(axe.activeSelf);
+		Drag(c.lopata.transform.position, new Vector3(0, 2, 0), false);
+		Assert.Equal(2, c.lopata.transform.position.y, 3);
+		Meet(c.lopata, GameObject.Find("ring"), false);
+		Up();
+		Step(2);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void ShovelNotFreeGoesBack()
+	{
+		Level027Controller c = Build();
+		Drag(c.lopata.transform.position, new Vector3(0, 2, 0));
+		Step(0.2f);
+		Assert.Equal(new Vector3(-1, 0, -1), c.lopata.transform.position);
+		Step(2);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level028Test {
+	[Fact]
+	public void PiratesLeaveAndSwordFreesPrisoner()
+	{
+		Level028Controller c = Level<Level028Controller>(28);
+		c.gameObject.AddComponent<ShakeListener>().shakeMessage = "pirateToTrum";
+		c.monkey = Obj("monkey", 2, 2);
+		c.zamok = Obj("zamok", 3, 1);
+		c.rope = Obj("rope", 1, 2);
+		c.cap = Item("cap", -3, 1, "capToMonkey", c.monkey);
+		c.key = Item("key", -1, 1, "keyToZamok", c.zamok);
+		c.sword = Off(Item("sword", 0, 2, "onSwordToRope", c.rope));
+		c.cap.GetComponent<Entity>().clickToPickUp = c.key.GetComponent<Entity>().clickToPickUp = false;
+		c.luk = N("luk");
+		c.pirateLeft = N("pirateLeft");
+		c.pirateRight = N("pirateRight");
+		c.plennuy = N("plennuy");
+		Step();
+		c.onCapClick();
+		Step(1);
+		Pick(c.cap);
+		Use(c.cap, c.monkey);
+		Step(1);
+		Pick(c.key);
+		Use(c.key, c.zamok);
+		Shake();
+		Step(0.5f);
+		Shake();
+		Step(0.5f);
+		c.onLukClose();
+		Pick(c.sword);
+		Use(c.sword, c.rope);
+		Assert.False(c.rope.activeSelf);
+		Step(2.5f);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level029Test {
+	static Level029Controller Build()
+	{
+		Level029Controller c = Level<Level029Controller>(29);
+		c.cowboy = Obj("CowBoy", 2, 1);
+		Obj("shot", 0, 0, 0, c.cowboy, false);
+		c.attack = N("attack", false);
+		c.aim = N("aim", false);
+		c.vintovka = N("vintovka", false);
+		c.blood = N("blood", false);
+		c.collider = Obj("collider", 2, 1);
+		c.collider.AddComponent<Level029Collider>();
+		for (int i = 0; i < 3; i++) {
+			Item("part" + i, -3 + i, 1.5f, null).GetComponent<Entity>().pickUpMessage = "checkAvtomat";
+		}
+		Step();
+		Pick(GameObject.Find("part0"), GameObject.Find("part1"), GameObject.Find("part2"));
+		Step(1);
+		Assert.True(c.vintovka.activeSelf);
+		Assert.Null(GameObject.Find("part0"));
+		c.showAim();
+		return c;
+	}
+
+	[Fact]
+	public void CowboyInSightShotOpensExit()
+	{
+		Level029Controller c = Build();
+		Meet(c.collider, c.cowboy);
+		c.showAim();
+		Assert.True(c.blood.activeSelf);
+		Step(3.5f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void MissOnlySounds()
+	{
+		Level029Controller c = Build();
+		c.showAim();
+		Assert.False(c.blood.activeSelf);
+		Assert.Equal(1, c.vintovka.GetComponent<AudioSource>().playCount);
+		Step(4);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level030Test {
+	static Level030Controller Build()
+	{
+		Level030Controller c = Level<Level030Controller>(30);
+		c.window = Obj("window", 2, 2);
+		c.paper = N("paper", false);
+		c.doorlock = Off(Obj("doorlock", 3, 0));
+		c.stone = Item("stone", -2, 1, "stoneToWindow", c.window);
+		Step();
+		Pick(c.stone);
+		Use(c.stone, c.window);
+		Assert.True(c.paper.activeSelf);
+		return c;
+	}
+
+	[Fact]
+	public void PaperReadStoneMovedKeyOpensExit()
+	{
+		Level030Controller c = Build();
+		c.scalePaper();
+		c.hideStone();
+		GameObject key = Item("key", 0, 2, "openDoor", c.doorlock);
+		Pick(key);
+		Use(key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void StoneBeforePaperDoesNothing()
+	{
+		Level030Controller c = Build();
+		c.hideStone();
+		Assert.False(c.doorlock.activeSelf);
+	}
+}
