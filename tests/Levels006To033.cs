@@ -588,3 +588,93 @@ public class Level030Test {
 		Assert.False(c.doorlock.activeSelf);
 	}
 }
+
+public class Level031Test {
+	[Fact]
+	public void SwipeFireOutSmokeAndKeyOpenExit()
+	{
+		Level031Controller c = Level<Level031Controller>(31);
+		c.smoke = Obj("smoke", 0, 2);
+		c.doorlock = Obj("doorlock", 3, 0);
+		GameObject key = Off(Item("key", 0, 1, "openDoor", c.doorlock));
+		GameObject koster = Obj("koster", -2, 0);
+		Level031Koster k = koster.AddComponent<Level031Koster>();
+		k.key = key;
+		k.swipeAudio = N("swipe");
+		GameObject can = Obj("can", 2, -1, -1);
+		can.AddComponent<DragListener>();
+		Level031WateringCan w = can.AddComponent<Level031WateringCan>();
+		w.water = N("water", false);
+		w.koster = koster;
+		w.smoke = N("fireSmoke");
+		GameObject canCollider = Obj("can_collider", 2, 1), part2 = Obj("kaster_part2", -2, 1);
+		Step();
+		for (int i = 0; i < 4; i++) {
+			Drag(koster.transform.position, new Vector3(-1, 0, 0));
+			Step(0.3f);
+		}
+		Assert.True(key.activeSelf);
+		Down(can.transform.position);
+		foreach (GameObject go in new[] { canCollider, part2, canCollider, part2, canCollider, koster }) {
+			Meet(can, go);
+			Step(0.2f);
+		}
+		Up();
+		Assert.False(w.smoke.activeSelf);
+		c.hideSmoke();
+		Pick(key);
+		Use(key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level032Test {
+	[Fact]
+	public void TrapHeldBearBandagedBellOpensExit()
+	{
+		Level032Controller c = Level<Level032Controller>(32);
+		c.trap_closed = Obj("trap", 1, 1);
+		c.hammer2 = N("hammer2", false);
+		c.bandage = N("bandage", false);
+		c.bear = Obj("bear", 2, 0);
+		c.bear.GetComponent<BoxCollider2D>().enabled = false;
+		c.bell = Obj("bell", -2, 2);
+		c.hammer = Item("hammer", -3, 1, "hammerToTrap", c.trap_closed);
+		GameObject bandage = Item("bandageItem", -2, 1, "bandageToBear", c.bear);
+		Step();
+		Pick(c.hammer, bandage);
+		Use(c.hammer, c.trap_closed);
+		Use(c.hammer, c.trap_closed);
+		Assert.True(c.hammer2.activeSelf);
+		c.clickToTrap();
+		Assert.False(c.trap_closed.activeSelf);
+		Use(bandage, c.bear);
+		c.clickToBell();
+		Step(5);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level033Test {
+	[Fact]
+	public void CatEatsKeyOpensLockAndExit()
+	{
+		Level033Controller c = Level<Level033Controller>(33);
+		c.cat = Obj("cat", 2, 1);
+		c.zamok = Obj("zamok", 3, 0);
+		c.chicken = c.rope = c.cep = c.doorlock = c.rusalka = N("scene");
+		c.key = Item("key", 0, 1, "openLock", c.zamok);
+		c.key.GetComponent<Entity>().clickToPickUp = false;
+		GameObject chicken = Item("chickenItem", -2, 1, "chickenToPos", c.cat);
+		Step();
+		Pick(chicken, c.key);
+		Assert.False(InSlot(c.key));
+		Use(chicken, c.cat);
+		Step(0.5f);
+		Pick(c.key);
+		Use(c.key, c.zamok);
+		Step(2.5f);
+		Assert.True(ExitOpen);
+	}
+}
