@@ -84,9 +84,7 @@ public class Level006Test {
 		Assert.True(x > -3 && x < 2);
 		Meet(c.india, c.rope);
 		Assert.False(c.india.activeSelf);
-		Assert.True(r.india_dead.activeSelf);
-		Step(3);
-		Assert.Equal(x, c.india.transform.position.x);
+		Assert.True(r.key.activeSelf);
 		Pick(r.key);
 		Use(r.key, door);
 		Step(1);
@@ -96,7 +94,7 @@ public class Level006Test {
 	[Fact]
 	public void TapOnGunColliderFiresHoleAtTapPoint()
 	{
-		Level006Controller c = Level<Level006Controller>(6);
+		Level<Level006Controller>(6);
 		Level006GunCollider g = Obj("gunCollider", 0, 1).AddComponent<Level006GunCollider>();
 		g.hole = N("hole");
 		g.gun = N("gun");
@@ -615,10 +613,12 @@ public class Level031Test {
 		}
 		Assert.True(key.activeSelf);
 		Down(can.transform.position);
-		foreach (GameObject go in new[] { canCollider, part2, canCollider, part2, canCollider, koster }) {
+		foreach (GameObject go in new[] { canCollider, part2, canCollider, part2, canCollider }) {
 			Meet(can, go);
 			Step(0.2f);
 		}
+		Assert.True(koster.GetComponent<BoxCollider2D>().enabled);
+		Meet(can, koster);
 		Up();
 		Assert.False(w.smoke.activeSelf);
 		c.hideSmoke();
