@@ -1,0 +1,342 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+static class L {
+	public static GameObject S(string n, float x = 0)
+	{
+		return Obj(n, x, 0, 0, null, false);
+	}
+
+	public static bool Menu {
+		get { return GameObject.Find("main_menu").GetComponent<Animator>().triggers.Contains("show_menu"); }
+	}
+}
+
+public class Level058Test {
+	static Level058Controller Scene()
+	{
+		Level058Controller c = Level<Level058Controller>(58);
+		c.desk = L.S("desk");
+		c.magicAudio = L.S("magic");
+		c.strPassword = "12";
+		c.arrRows = new GameObject[2];
+		for (int r = 0; r < 2; r++) {
+			Level058Row row = (c.arrRows[r] = Obj("row" + r, 0, r)).AddComponent<Level058Row>();
+			row.arrShaiba = new GameObject[r + 1];
+			for (int i = 0; i <= r; i++) {
+				(row.arrShaiba[i] = Obj("shaiba", i, r, 0, row.gameObject, false)).AddComponent<Level058Shaiba>();
+			}
+		}
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void RowsTappedToTheCodeOpenTheExit()
+	{
+		Level058Controller c = Scene();
+		c.scaleDesk();
+		Tap(c.arrRows[0]);
+		Tap(c.arrRows[1]);
+		Tap(c.arrRows[1]);
+		Step(3);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void AnEmptiedRowResetsWithoutOpening()
+	{
+		Level058Controller c = Scene();
+		for (int i = 0; i < 3; i++) {
+			Tap(c.arrRows[1]);
+		}
+		Step(1.1f);
+		Assert.Equal(0, c.arrRows[1].GetComponent<Level058Row>().getLeftShaibaCount());
+		Tap(c.arrRows[0]);
+		Step(3);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level059Test {
+	static Level059Controller Scene(int monkeys, int stones)
+	{
+		Level059Controller c = Level<Level059Controller>(59);
+		GameObject man = Obj("man", 0, -1);
+		c.arrMonkeys = new GameObject[monkeys];
+		c.arrPedestals = new GameObject[monkeys];
+		c.arrStones = new GameObject[monkeys * stones];
+		for (int i = 0; i < monkeys; i++) {
+			(c.arrPedestals[i] = Obj("pedestal", 2 * i, -2)).AddComponent<Level059Pedestal>().man = man;
+			Level059Monkey m = (c.arrMonkeys[i] = L.S("monkey")).AddComponent<Level059Monkey>();
+			m.arrStones = new GameObject[stones];
+			for (int j = 0; j < stones; j++) {
+				m.arrStones[j] = c.arrStones[i * stones + j] = L.S("stone");
+			}
+			Level059Rock rock = Obj("rock", 2 * i, 2, 0, m.gameObject).AddComponent<Level059Rock>();
+			rock.man = man;
+			rock.blood = L.S("blood");
+		}
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void EveryStoneThrownOpensTheExit()
+	{
+		Level059Controller c = Scene(2, 1);
+		Step(5.5f);
+		Assert.False(c.isMonkeyPrepare);
+		Tap(c.arrPedestals[1]);
+		Meet(GameObject.Find("man"), c.arrPedestals[1]);
+		Step(4.5f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void TwoHitsFellTheManAndShowTheMenu()
+	{
+		Level059Controller c = Scene(1, 2);
+		Step(2.1f);
+		Meet(GameObject.Find("rock"), GameObject.Find("man"));
+		Step(3);
+		Meet(GameObject.Find("rock"), GameObject.Find("man"));
+		Step(1.5f);
+		Assert.Equal(0, c.hp_man);
+		Assert.True(L.Menu);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level060Test {
+	static Level060Controller Scene()
+	{
+		Level060Controller c = Level<Level060Controller>(60);
+		c.desk = L.S("desk");
+		c.errorAudio = L.S("error");
+		c.magicAudio = L.S("magic");
+		c.arrStones = new GameObject[4];
+		for (int i = 0; i < 4; i++) {
+			(c.arrStones[i] = Obj("but_" + (i + 1), i, 1)).AddComponent<Level060Stone>();
+		}
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void ButtonsFourToOneOpenTheExit()
+	{
+		Level060Controller c = Scene();
+		c.scaleDesk();
+		for (int i = 3; i >= 0; i--) {
+			Tap(c.arrStones[i]);
+		}
+		Step(3.1f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void AWrongEntryErrsAndResetsTheButtons()
+	{
+		Level060Controller c = Scene();
+		for (int i = 0; i < 4; i++) {
+			Tap(c.arrStones[i]);
+		}
+		Assert.Equal(1, c.errorAudio.GetComponent<AudioSource>().playCount);
+		Tap(c.arrStones[0]);
+		Assert.Equal("but_1", c.currentPass);
+	}
+}
+
+public class Level061Test {
+	[Fact]
+	public void ReadyEnginePulledThriceMowsAndGivesTheKey()
+	{
+		Level061Controller c = Level<Level061Controller>(61);
+		GameObject mower = Obj("kosilka", 2, 0), smoke = Off(L.S("smoke")), rope = L.S("rope");
+		c.leikaInKosilka = Off(L.S("leika_in"));
+		c.capOnKosilka = Off(L.S("cap_on"));
+		c.konistra = Off(L.S("kanistra_in"));
+		c.doorlock = Obj("doorlock", 3, 1, -1);
+		GameObject leika = Item("leika", -3, 2, "leikaToKosilka", mower);
+		GameObject kanistra = Item("kanistra", -2, 2, "kanistraToKosilka", mower);
+		GameObject cap = Item("cap", -1, 2, "capToKosilka", mower);
+		GameObject key = Item("key", 0, 2, "openDoor", c.doorlock);
+		key.GetComponent<Entity>().clickToPickUp = false;
+		Level061Ruchka r = Obj("ruchka", -2, 0).AddComponent<Level061Ruchka>();
+		r.rope = rope;
+		r.smoke = smoke;
+		r.kosilka = mower;
+		Level061Kosilka k = mower.AddComponent<Level061Kosilka>();
+		k.smoke = smoke;
+		k.rope = rope;
+		k.key = key;
+		k.arrTrava = new GameObject[0];
+		Step();
+		c.clickToCap();
+		Pick(leika, kanistra, cap);
+		Use(leika, mower);
+		Use(kanistra, mower);
+		Use(cap, mower);
+		Assert.True(c.isEngineReady);
+		for (int i = 0; i < 3; i++) {
+			Drag(new Vector3(-2, 0), new Vector3(-3, 1));
+			Step(0.5f);
+		}
+		Assert.True(smoke.activeSelf);
+		Drag(mower.transform.position, new Vector3(3, 0));
+		Step(8.5f);
+		Pick(key);
+		Use(key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level062Test {
+	[Fact]
+	public void SmokeCalmsTheBeeAndTheHiveGivesTheKey()
+	{
+		Level062Controller c = Level<Level062Controller>(62);
+		GameObject smoker = Obj("smoker", 2, 0), smoke = Off(L.S("smoke"));
+		c.smokerCap = Obj("smoker_cap", 2, 1);
+		c.treeOnSmoker = Off(L.S("tree_on"));
+		c.fire = Off(Obj("fire", 2, 1));
+		c.uley_cap = Obj("uley_cap", -3, 2);
+		c.uley_cap.GetComponent<BoxCollider2D>().enabled = false;
+		c.doorlock = Obj("doorlock", 3, 1, -1);
+		c.key = Off(Item("key", -3, 0, "openDoor", c.doorlock));
+		c.matches = Item("matches", -1, 1, "matchesToSmoker", smoker);
+		c.tree = Item("tree", 0, 1, "treeToSmoker", smoker);
+		Level062SmokerCap sc = c.smokerCap.AddComponent<Level062SmokerCap>();
+		sc.fire = c.fire;
+		sc.smoke = smoke;
+		smoke.AddComponent<Level062Smoke>().uley_cap = c.uley_cap;
+		Step();
+		c.clickToTree(Obj("bush"));
+		Step(0.7f);
+		Assert.True(InSlot(c.tree));
+		c.clickToSmokerCap();
+		Step(0.7f);
+		Pick(c.matches);
+		Use(c.tree, smoker);
+		Use(c.matches, smoker);
+		Meet(c.fire, c.smokerCap);
+		Meet(smoke, Obj("p4ela"));
+		Assert.True(c.uley_cap.GetComponent<BoxCollider2D>().enabled);
+		c.clickToUleyCap();
+		Pick(c.key);
+		Use(c.key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level063Test {
+	[Fact]
+	public void KeyOffTheMatOpensTheLockAndTheLetterZooms()
+	{
+		Level063Controller c = Level<Level063Controller>(63);
+		c.postLock = Obj("post_lock", 2, 0);
+		c.capOpen = Off(L.S("cap_open"));
+		c.capClose = L.S("cap_close");
+		c.letter = Off(L.S("letter"));
+		c.letter_col = Off(L.S("letter_col"));
+		GameObject mat = Obj("kovrik", -2, 1), key = Item("key", -2, 1, "keyToLock", c.postLock);
+		mat.AddComponent<Level063Kovrik>();
+		Step();
+		Meet(mat, key);
+		Tap(key);
+		Assert.False(InSlot(key));
+		Meet(mat, key, false);
+		Pick(key);
+		Use(key, c.postLock);
+		Step(2);
+		Assert.True(c.letter.activeSelf);
+		c.scaleLetter();
+		Step(1.1f);
+		Assert.True(c.letter_col.activeSelf);
+		Assert.Equal(1, c.letter.transform.localScale.x);
+	}
+}
+
+public class Level064Test {
+	[Fact]
+	public void PartsGoOnAfterPartThreeAndTheTelescopeShowsTheSky()
+	{
+		Level<Level064Controller>(64);
+		Level064Teleskop t = Obj("teleskop", 2, 0).AddComponent<Level064Teleskop>();
+		t.teleskop_part3 = Off(L.S("part3"));
+		t.teleskop_part1 = Off(L.S("part1"));
+		t.teleskop_part4 = Off(L.S("part4"));
+		t.nebo = Off(L.S("nebo"));
+		GameObject[] p = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			p[i] = Item("Teleskop_" + "134"[i], i - 2, 2, "partsToTeleskop", t.gameObject);
+			p[i].GetComponent<Entity>().receiver = t.gameObject;
+			p[i].GetComponent<Entity>().sendItem = true;
+		}
+		Step();
+		Pick(p);
+		Use(p[0], t.gameObject);
+		Assert.True(InSlot(p[0]));
+		Use(p[1], t.gameObject);
+		Use(p[0], t.gameObject);
+		Use(p[2], t.gameObject);
+		Assert.True(t.teleskop_part4.activeSelf && !p[0].activeSelf);
+		Tap(t.gameObject);
+		Assert.True(t.nebo.activeSelf);
+		t.hideNebo();
+		Assert.False(t.nebo.activeSelf);
+	}
+
+	[Fact]
+	public void ALinedPointEnteredOutOfOrderClearsTheLines()
+	{
+		Level064Controller c = Level<Level064Controller>(64);
+		c.errorAudio = L.S("error");
+		c.arrPoints = new GameObject[2];
+		for (int i = 0; i < 2; i++) {
+			GameObject o = Obj("LineObject", i, 1, 0, c.arrPoints[i] = Obj("point" + i, i, 1), false);
+			o.AddComponent<LineRenderer>();
+			o.AddComponent<Level064LineObject>();
+		}
+		Level064Collider col = (c.collider = Obj("collider", -3, 0)).AddComponent<Level064Collider>();
+		Step();
+		Meet(c.collider, c.arrPoints[0]);
+		Meet(c.collider, c.arrPoints[1]);
+		Level064LineObject line = c.arrPoints[0].transform.FindChild("LineObject").GetComponent<Level064LineObject>();
+		Assert.True(line.isLineExist);
+		Meet(c.collider, c.arrPoints[0]);
+		Assert.False(line.isLineExist || line.lineRenderer.enabled || col.isLineDrawing);
+		Assert.Equal("", c.currentPass);
+		Assert.Equal(1, c.errorAudio.GetComponent<AudioSource>().playCount);
+	}
+}
+
+public class Level065Test {
+	[Fact]
+	public void EveryPageInTheOutlineBringsTheRainbowAndTheExit()
+	{
+		Level065Controller c = Level<Level065Controller>(65);
+		c.box = Obj("box", 2, 0);
+		c.ochertanie = Obj("ochertanie", -2, 1);
+		c.list4 = Off(Item("list4", 2, 0, "listToOchertanie", c.ochertanie));
+		c.raduga = Off(L.S("raduga"));
+		c.magicAudio = L.S("magic");
+		c.gnome = L.S("gnome");
+		c.arrLists = new[] { Off(L.S("l1")), Off(L.S("l2")) };
+		GameObject page = Item("list1", 0, 1, "listToOchertanie", c.ochertanie);
+		Step();
+		c.openBox();
+		Pick(page, c.list4);
+		Use(page, c.ochertanie);
+		Use(c.list4, c.ochertanie);
+		Step(1.1f);
+		Assert.True(c.raduga.activeSelf && !c.ochertanie.activeSelf);
+		Step(4.5f);
+		Assert.False(c.raduga.activeSelf);
+		Assert.True(ExitOpen);
+	}
+}
