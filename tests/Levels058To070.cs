@@ -340,3 +340,190 @@ public class Level065Test {
 		Assert.True(ExitOpen);
 	}
 }
+
+public class Level066Test {
+	[Fact]
+	public void RightWireThenLeverLightsTheKeyThatOpensTheDoor()
+	{
+		Level066Controller c = Level<Level066Controller>(66);
+		GameObject w = Obj("provod", 0, 2);
+		w.AddComponent<Level066Provod>();
+		c.arrProvada = new[] { w };
+		c.magicAudio = Off(L.S("magic"));
+		c.korobka = L.S("korobka");
+		c.collider2 = Obj("collider2", 0, -1);
+		c.lever = L.S("lever");
+		c.light = Off(L.S("light"));
+		c.doorlock = Obj("doorlock", 3, 1, -1);
+		c.key = Off(Item("key", -2, 1, "openDoor", c.doorlock));
+		Step();
+		for (int i = 0; i < 5 && !c.magicAudio.activeSelf; i++) {
+			c.rotateGo(w);
+			Step(0.4f);
+		}
+		Step(0.6f);
+		c.clickToLever();
+		Step(0.3f);
+		Assert.True(c.light.activeSelf);
+		Pick(c.key);
+		c.clickToKey();
+		Use(c.key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level067Test {
+	static Level067Controller Scene()
+	{
+		Level067Controller c = Level<Level067Controller>(67);
+		c.lever = Obj("lever", 3, 2);
+		c.fonar = L.S("fonar");
+		c.successAudio = c.killAudio = L.S("audio");
+		c.arrLights = c.arrTukva = new GameObject[0];
+		c.arrSprHumans = new Sprite[9];
+		c.arrHumans = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			(c.arrHumans[i] = Obj("human" + (i + 1), i == 0 ? 0 : 6 - 4 * i, -3)).AddComponent<Level067Human>();
+		}
+		Step(4.1f);
+		return c;
+	}
+
+	static void Swap(GameObject a, GameObject b)
+	{
+		Drag(a.transform.position, b.transform.position, false);
+		Meet(a, b);
+		Up();
+		Step(0.7f);
+	}
+
+	[Fact]
+	public void SwappedOntoTheirSpotsTheyWinAndTheExitOpens()
+	{
+		Level067Controller c = Scene();
+		Swap(c.arrHumans[0], c.arrHumans[1]);
+		Swap(c.arrHumans[1], c.arrHumans[2]);
+		c.clickToLever();
+		Step(5.1f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void OffTheirSpotsTheyFallAndTheMenuShows()
+	{
+		Level067Controller c = Scene();
+		c.clickToLever();
+		Step(3.1f);
+		Assert.True(L.Menu);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level068Test {
+	[Fact]
+	public void DesksOffThenTheBellWhileTheCatLooksDropsTheKey()
+	{
+		Level068Controller c = Level<Level068Controller>(68);
+		c.desk1 = Obj("desk1", -2, 1);
+		c.desk2 = Obj("desk2", 0, 1);
+		c.cat_sitting = L.S("cat_sitting");
+		c.cat_move = Off(L.S("cat_move"));
+		c.cat_ass = Off(L.S("cat_ass"));
+		c.cat_face = Off(L.S("cat_face"));
+		c.bell = L.S("bell");
+		c.doorlock = Off(Obj("doorlock", 3, 1, -1));
+		c.key = Item("key", 2, 2, "openDoor", c.doorlock);
+		c.key.GetComponent<BoxCollider2D>().enabled = false;
+		GameObject puller = Item("nail_puller", -1, 2, "nailPullerToDesk", c.desk1, c.desk2);
+		Step();
+		Pick(puller);
+		Use(puller, c.desk1);
+		Assert.True(InSlot(puller));
+		Use(puller, c.desk2);
+		Assert.False(puller.activeSelf);
+		Step(4.1f);
+		c.tapToBell();
+		Step(1.3f);
+		Pick(c.key);
+		Use(c.key, c.doorlock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level069Test {
+	static Level069Controller Arrows(string letters)
+	{
+		Level069Controller c = Level<Level069Controller>(69);
+		c.magicAudio = L.S("magic");
+		c.errorAudio = L.S("error");
+		Step();
+		foreach (char l in letters) {
+			GameObject a = L.S("arrow" + l);
+			Off(Obj("podsvet", 0, 0, 0, a, false));
+			c.clickToArrow(a);
+		}
+		return c;
+	}
+
+	[Fact]
+	public void SixRightArrowsOpenTheExit()
+	{
+		Arrows("ABCDXY");
+		Step(2.2f);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void AWrongSixthArrowRestartsTheLevel()
+	{
+		Level069Controller c = Arrows("ABCDXE");
+		Step(0.6f);
+		Assert.Equal(1, c.errorAudio.GetComponent<AudioSource>().playCount);
+		Assert.Equal(Application.loadedLevel, Application.requestedLevel);
+	}
+}
+
+public class Level070Test {
+	static Level070Controller Scene()
+	{
+		Level070Controller c = Level<Level070Controller>(70);
+		c.errorAudio = L.S("error");
+		c.clickAudio = L.S("click");
+		c.magicAudio = L.S("magic");
+		c.desk = L.S("desk");
+		c.arrPaints = new GameObject[4];
+		string[] n = { "blue", "red", "yellow", "green" };
+		for (int i = 0; i < 4; i++) {
+			(c.arrPaints[i] = L.S(n[i], i)).AddComponent<Level070Paint>();
+		}
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void PaintsInOrderHideTheDeskAndOpenTheExit()
+	{
+		Level070Controller c = Scene();
+		foreach (GameObject p in c.arrPaints) {
+			c.clickToPaint(p);
+		}
+		Step(4.1f);
+		Assert.Equal(-4.8f, c.desk.transform.position.x, 3);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void AWrongColourErrsAndThePaintsReturn()
+	{
+		Level070Controller c = Scene();
+		c.clickToPaint(c.arrPaints[0]);
+		Step(0.5f);
+		c.clickToPaint(c.arrPaints[2]);
+		Step(1);
+		Assert.Equal(1, c.errorAudio.GetComponent<AudioSource>().playCount);
+		Assert.Equal(0, c.arrPaints[0].transform.position.x, 3);
+		Assert.False(ExitOpen);
+	}
+}
