@@ -2,23 +2,12 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-static class L {
-	public static GameObject S(string n, float x = 0)
-	{
-		return Obj(n, x, 0, 0, null, false);
-	}
-
-	public static bool Menu {
-		get { return GameObject.Find("main_menu").GetComponent<Animator>().triggers.Contains("show_menu"); }
-	}
-}
-
 public class Level058Test {
 	static Level058Controller Scene()
 	{
 		Level058Controller c = Level<Level058Controller>(58);
-		c.desk = L.S("desk");
-		c.magicAudio = L.S("magic");
+		c.desk = Obj("desk", collider: false);
+		c.magicAudio = Obj("magic", collider: false);
 		c.strPassword = "12";
 		c.arrRows = new GameObject[2];
 		for (int r = 0; r < 2; r++) {
@@ -69,14 +58,14 @@ public class Level059Test {
 		c.arrStones = new GameObject[monkeys * stones];
 		for (int i = 0; i < monkeys; i++) {
 			(c.arrPedestals[i] = Obj("pedestal", 2 * i, -2)).AddComponent<Level059Pedestal>().man = man;
-			Level059Monkey m = (c.arrMonkeys[i] = L.S("monkey")).AddComponent<Level059Monkey>();
+			Level059Monkey m = (c.arrMonkeys[i] = Obj("monkey", collider: false)).AddComponent<Level059Monkey>();
 			m.arrStones = new GameObject[stones];
 			for (int j = 0; j < stones; j++) {
-				m.arrStones[j] = c.arrStones[i * stones + j] = L.S("stone");
+				m.arrStones[j] = c.arrStones[i * stones + j] = Obj("stone", collider: false);
 			}
 			Level059Rock rock = Obj("rock", 2 * i, 2, 0, m.gameObject).AddComponent<Level059Rock>();
 			rock.man = man;
-			rock.blood = L.S("blood");
+			rock.blood = Obj("blood", collider: false);
 		}
 		Step();
 		return c;
@@ -104,7 +93,7 @@ public class Level059Test {
 		Meet(GameObject.Find("rock"), GameObject.Find("man"));
 		Step(1.5f);
 		Assert.Equal(0, c.hp_man);
-		Assert.True(L.Menu);
+		Assert.True(GameObject.Find("main_menu").GetComponent<Animator>().triggers.Contains("show_menu"));
 		Assert.False(ExitOpen);
 	}
 }
@@ -113,9 +102,9 @@ public class Level060Test {
 	static Level060Controller Scene()
 	{
 		Level060Controller c = Level<Level060Controller>(60);
-		c.desk = L.S("desk");
-		c.errorAudio = L.S("error");
-		c.magicAudio = L.S("magic");
+		c.desk = Obj("desk", collider: false);
+		c.errorAudio = Obj("error", collider: false);
+		c.magicAudio = Obj("magic", collider: false);
 		c.arrStones = new GameObject[4];
 		for (int i = 0; i < 4; i++) {
 			(c.arrStones[i] = Obj("but_" + (i + 1), i, 1)).AddComponent<Level060Stone>();
@@ -154,10 +143,10 @@ public class Level061Test {
 	public void ReadyEnginePulledThriceMowsAndGivesTheKey()
 	{
 		Level061Controller c = Level<Level061Controller>(61);
-		GameObject mower = Obj("kosilka", 2, 0), smoke = Off(L.S("smoke")), rope = L.S("rope");
-		c.leikaInKosilka = Off(L.S("leika_in"));
-		c.capOnKosilka = Off(L.S("cap_on"));
-		c.konistra = Off(L.S("kanistra_in"));
+		GameObject mower = Obj("kosilka", 2, 0), smoke = Off(Obj("smoke", collider: false)), rope = Obj("rope", collider: false);
+		c.leikaInKosilka = Off(Obj("leika_in", collider: false));
+		c.capOnKosilka = Off(Obj("cap_on", collider: false));
+		c.konistra = Off(Obj("kanistra_in", collider: false));
 		c.doorlock = Obj("doorlock", 3, 1, -1);
 		GameObject leika = Item("leika", -3, 2, "leikaToKosilka", mower);
 		GameObject kanistra = Item("kanistra", -2, 2, "kanistraToKosilka", mower);
@@ -199,9 +188,9 @@ public class Level062Test {
 	public void SmokeCalmsTheBeeAndTheHiveGivesTheKey()
 	{
 		Level062Controller c = Level<Level062Controller>(62);
-		GameObject smoker = Obj("smoker", 2, 0), smoke = Off(L.S("smoke"));
+		GameObject smoker = Obj("smoker", 2, 0), smoke = Off(Obj("smoke", collider: false));
 		c.smokerCap = Obj("smoker_cap", 2, 1);
-		c.treeOnSmoker = Off(L.S("tree_on"));
+		c.treeOnSmoker = Off(Obj("tree_on", collider: false));
 		c.fire = Off(Obj("fire", 2, 1));
 		c.uley_cap = Obj("uley_cap", -3, 2);
 		c.uley_cap.GetComponent<BoxCollider2D>().enabled = false;
@@ -239,10 +228,10 @@ public class Level063Test {
 	{
 		Level063Controller c = Level<Level063Controller>(63);
 		c.postLock = Obj("post_lock", 2, 0);
-		c.capOpen = Off(L.S("cap_open"));
-		c.capClose = L.S("cap_close");
-		c.letter = Off(L.S("letter"));
-		c.letter_col = Off(L.S("letter_col"));
+		c.capOpen = Off(Obj("cap_open", collider: false));
+		c.capClose = Obj("cap_close", collider: false);
+		c.letter = Off(Obj("letter", collider: false));
+		c.letter_col = Off(Obj("letter_col", collider: false));
 		GameObject mat = Obj("kovrik", -2, 1), key = Item("key", -2, 1, "keyToLock", c.postLock);
 		mat.AddComponent<Level063Kovrik>();
 		Step();
@@ -267,10 +256,10 @@ public class Level064Test {
 	{
 		Level<Level064Controller>(64);
 		Level064Teleskop t = Obj("teleskop", 2, 0).AddComponent<Level064Teleskop>();
-		t.teleskop_part3 = Off(L.S("part3"));
-		t.teleskop_part1 = Off(L.S("part1"));
-		t.teleskop_part4 = Off(L.S("part4"));
-		t.nebo = Off(L.S("nebo"));
+		t.teleskop_part3 = Off(Obj("part3", collider: false));
+		t.teleskop_part1 = Off(Obj("part1", collider: false));
+		t.teleskop_part4 = Off(Obj("part4", collider: false));
+		t.nebo = Off(Obj("nebo", collider: false));
 		GameObject[] p = new GameObject[3];
 		for (int i = 0; i < 3; i++) {
 			p[i] = Item("Teleskop_" + "134"[i], i - 2, 2, "partsToTeleskop", t.gameObject);
@@ -295,7 +284,7 @@ public class Level064Test {
 	public void ALinedPointEnteredOutOfOrderClearsTheLines()
 	{
 		Level064Controller c = Level<Level064Controller>(64);
-		c.errorAudio = L.S("error");
+		c.errorAudio = Obj("error", collider: false);
 		c.arrPoints = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
 			GameObject o = Obj("LineObject", i, 1, 0, c.arrPoints[i] = Obj("point" + i, i, 1), false);
@@ -323,10 +312,10 @@ public class Level065Test {
 		c.box = Obj("box", 2, 0);
 		c.ochertanie = Obj("ochertanie", -2, 1);
 		c.list4 = Off(Item("list4", 2, 0, "listToOchertanie", c.ochertanie));
-		c.raduga = Off(L.S("raduga"));
-		c.magicAudio = L.S("magic");
-		c.gnome = L.S("gnome");
-		c.arrLists = new[] { Off(L.S("l1")), Off(L.S("l2")) };
+		c.raduga = Off(Obj("raduga", collider: false));
+		c.magicAudio = Obj("magic", collider: false);
+		c.gnome = Obj("gnome", collider: false);
+		c.arrLists = new[] { Off(Obj("l1", collider: false)), Off(Obj("l2", collider: false)) };
 		GameObject page = Item("list1", 0, 1, "listToOchertanie", c.ochertanie);
 		Step();
 		c.openBox();
@@ -349,11 +338,11 @@ public class Level066Test {
 		GameObject w = Obj("provod", 0, 2);
 		w.AddComponent<Level066Provod>();
 		c.arrProvada = new[] { w };
-		c.magicAudio = Off(L.S("magic"));
-		c.korobka = L.S("korobka");
+		c.magicAudio = Off(Obj("magic", collider: false));
+		c.korobka = Obj("korobka", collider: false);
 		c.collider2 = Obj("collider2", 0, -1);
-		c.lever = L.S("lever");
-		c.light = Off(L.S("light"));
+		c.lever = Obj("lever", collider: false);
+		c.light = Off(Obj("light", collider: false));
 		c.doorlock = Obj("doorlock", 3, 1, -1);
 		c.key = Off(Item("key", -2, 1, "openDoor", c.doorlock));
 		Step();
@@ -378,8 +367,8 @@ public class Level067Test {
 	{
 		Level067Controller c = Level<Level067Controller>(67);
 		c.lever = Obj("lever", 3, 2);
-		c.fonar = L.S("fonar");
-		c.successAudio = c.killAudio = L.S("audio");
+		c.fonar = Obj("fonar", collider: false);
+		c.successAudio = c.killAudio = Obj("audio", collider: false);
 		c.arrLights = c.arrTukva = new GameObject[0];
 		c.arrSprHumans = new Sprite[9];
 		c.arrHumans = new GameObject[3];
@@ -415,7 +404,7 @@ public class Level067Test {
 		Level067Controller c = Scene();
 		c.clickToLever();
 		Step(3.1f);
-		Assert.True(L.Menu);
+		Assert.True(GameObject.Find("main_menu").GetComponent<Animator>().triggers.Contains("show_menu"));
 		Assert.False(ExitOpen);
 	}
 }
@@ -427,11 +416,11 @@ public class Level068Test {
 		Level068Controller c = Level<Level068Controller>(68);
 		c.desk1 = Obj("desk1", -2, 1);
 		c.desk2 = Obj("desk2", 0, 1);
-		c.cat_sitting = L.S("cat_sitting");
-		c.cat_move = Off(L.S("cat_move"));
-		c.cat_ass = Off(L.S("cat_ass"));
-		c.cat_face = Off(L.S("cat_face"));
-		c.bell = L.S("bell");
+		c.cat_sitting = Obj("cat_sitting", collider: false);
+		c.cat_move = Off(Obj("cat_move", collider: false));
+		c.cat_ass = Off(Obj("cat_ass", collider: false));
+		c.cat_face = Off(Obj("cat_face", collider: false));
+		c.bell = Obj("bell", collider: false);
 		c.doorlock = Off(Obj("doorlock", 3, 1, -1));
 		c.key = Item("key", 2, 2, "openDoor", c.doorlock);
 		c.key.GetComponent<BoxCollider2D>().enabled = false;
@@ -456,11 +445,11 @@ public class Level069Test {
 	static Level069Controller Arrows(string letters)
 	{
 		Level069Controller c = Level<Level069Controller>(69);
-		c.magicAudio = L.S("magic");
-		c.errorAudio = L.S("error");
+		c.magicAudio = Obj("magic", collider: false);
+		c.errorAudio = Obj("error", collider: false);
 		Step();
 		foreach (char l in letters) {
-			GameObject a = L.S("arrow" + l);
+			GameObject a = Obj("arrow" + l, collider: false);
 			Off(Obj("podsvet", 0, 0, 0, a, false));
 			c.clickToArrow(a);
 		}
@@ -489,14 +478,14 @@ public class Level070Test {
 	static Level070Controller Scene()
 	{
 		Level070Controller c = Level<Level070Controller>(70);
-		c.errorAudio = L.S("error");
-		c.clickAudio = L.S("click");
-		c.magicAudio = L.S("magic");
-		c.desk = L.S("desk");
+		c.errorAudio = Obj("error", collider: false);
+		c.clickAudio = Obj("click", collider: false);
+		c.magicAudio = Obj("magic", collider: false);
+		c.desk = Obj("desk", collider: false);
 		c.arrPaints = new GameObject[4];
 		string[] n = { "blue", "red", "yellow", "green" };
 		for (int i = 0; i < 4; i++) {
-			(c.arrPaints[i] = L.S(n[i], i)).AddComponent<Level070Paint>();
+			(c.arrPaints[i] = Obj(n[i], i, collider: false)).AddComponent<Level070Paint>();
 		}
 		Step();
 		return c;
