@@ -213,3 +213,244 @@ public class Level076Test {
 		Assert.Equal(-4, c.strelka.transform.position.x, 3);
 	}
 }
+
+public class Level077Test {
+	static Level077Aztec Build()
+	{
+		Level<AudioSource>(77);
+		GameObject aztec = Obj("aztec", 0, 1);
+		Level077Aztec a = aztec.AddComponent<Level077Aztec>();
+		a.arrSprAztec = new[] { new Sprite(), new Sprite(), new Sprite() };
+		a.leftMolotCollider = Obj("molotLeftCollider", -2, 1);
+		a.rightMolotCollider = Obj("molotRightCollider", 2, 1);
+		a.toolboxAudio = Obj("toolboxAudio");
+		a.doorlock = Obj("doorlock", 3, 1.5f);
+		Step();
+		return a;
+	}
+
+	[Fact]
+	public void SwipedDownAztecGetsKeyThatOpensExit()
+	{
+		Level077Aztec a = Build();
+		GameObject key = Item("key", 0, 2.5f, "openDoor", a.doorlock);
+		key.GetComponent<Entity>().clickToPickUp = false;
+		key.GetComponent<Entity>().receiver = a.gameObject;
+		Drag(new Vector3(0, 1, 0), new Vector3(0, 0.5f, 0));
+		Assert.False(a.leftMolotCollider.activeSelf);
+		Meet(a.gameObject, key);
+		Step(2);
+		Assert.Equal(4, a.transform.position.x);
+		Pick(key);
+		Use(key, a.doorlock);
+		Assert.False(a.doorlock.activeSelf);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void HammerHitShowsMenu()
+	{
+		Level077Aztec a = Build();
+		Meet(a.gameObject, a.leftMolotCollider);
+		Step(1);
+		Assert.True(GameObject.Find("title_bg").GetComponent<Settings>().isMenuShowing);
+		Assert.Contains("show_menu", GameObject.Find("main_menu").GetComponent<Animator>().triggers);
+		Assert.False(ExitOpen);
+	}
+}
+
+public class Level078Test {
+	[Fact]
+	public void PhotoOfTiltedTrashThenLockAndOpenDoorFreesMan()
+	{
+		Level078Controller c = Level<Level078Controller>(78);
+		c.flash = Off(Obj("flash"));
+		c.trash = Obj("trash", 2, 0);
+		c.photo = Off(Obj("photo"));
+		c.digitalLock = Obj("digitalLock", 1, 1);
+		c.man = Obj("man");
+		Step();
+		c.clickToPaparazzi();
+		Assert.True(c.flash.activeSelf);
+		Assert.False(c.photo.activeSelf);
+		c.trash.transform.position = new Vector3(0.5f, 0, 0);
+		c.trash.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 60));
+		c.clickToPaparazzi();
+		Assert.True(c.photo.activeSelf);
+		c.onPhotoTouchDown();
+		Assert.False(c.photo.activeSelf);
+		c.digitalLock.transform.localScale = new Vector3(0.05f, 0.05f, 1);
+		c.onLockTouchDown();
+		Assert.Equal(-2, c.digitalLock.transform.position.z);
+		GameObject.Find("Exit").GetComponent<Exit>().openDelayed_1();
+		Step(1);
+		Assert.False(c.flash.activeSelf);
+		Assert.False(c.man.GetComponent<BoxCollider2D>().enabled);
+	}
+}
+
+public class Level079Test {
+	[Fact]
+	public void ThreeMenInGoodColoursOpenExit()
+	{
+		Level079Controller c = Level<Level079Controller>(79);
+		c.magicAudio = Obj("magic");
+		c.lenta = Obj("lenta");
+		c.nigga = Obj("nigga");
+		Color[] colors = { Color.white, Color.green, new Color(0, 0, 1, 1) };
+		c.arrClothes = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			Level079Clothes man = (c.arrClothes[i] = Obj("man" + i)).AddComponent<Level079Clothes>();
+			man.arrColors = colors;
+			man.goodColor = colors[i];
+		}
+		Step();
+		for (int i = 0; i < 3; i++) {
+			for (int n = 0; n <= i; n++) {
+				c.clickToMen(c.arrClothes[i]);
+			}
+		}
+		Assert.True(c.magicAudio.GetComponent<AudioSource>().isPlaying);
+		Step(2);
+		Assert.Equal(0, c.nigga.GetComponent<SpriteRenderer>().color.a);
+		Step(1.5f);
+		Assert.Equal(35, c.lenta.transform.eulerAngles.z, 3);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level080Test {
+	[Fact]
+	public void LightOnTwixStopsCarInRangeAndOpensExit()
+	{
+		Level<AudioSource>(80);
+		GameObject light = Obj("light", -2, 1.5f), twix = Obj("twix", 1, 1), car = Obj("car", 2, 0, 1);
+		light.AddComponent<DragListener>();
+		light.AddComponent<Level080LightDragble>().lineRenderer = light.AddComponent<LineRenderer>();
+		light.GetComponent<LineRenderer>().SetVertexCount(2);
+		light.AddComponent<Level080Point>();
+		Level080Car c = car.AddComponent<Level080Car>();
+		c.carStoppedAudio = Obj("stopped");
+		c.policeMan = Off(Obj("policeMan"));
+		c.twix = twix;
+		c.gunAudio = Obj("gun");
+		c.toolbox = Obj("toolbox");
+		c.mainPoint = light;
+		c.arrPoints = new GameObject[0];
+		Step();
+		Drag(light.transform.position, twix.transform.position, false);
+		Meet(light, twix);
+		Up();
+		Assert.Equal(new Vector3(1, 1, -6), light.GetComponent<LineRenderer>().positions[1]);
+		Assert.True(car.GetComponent<Animator>().enabled);
+		car.transform.position = new Vector3(0.7f, 0, 1);
+		Step();
+		Assert.False(car.GetComponent<Animator>().enabled);
+		Step(1);
+		Assert.True(c.policeMan.activeSelf);
+		Step(5);
+		Assert.True(ExitOpen);
+		Assert.False(light.GetComponent<Collider2D>().enabled);
+	}
+}
+
+public class Level081Test {
+	[Fact]
+	public void RisenWaterWoodAndNailPullerOnLukeDrainWaterAndOpenExit()
+	{
+		Level081Controller c = Level<Level081Controller>(81);
+		c.gameObject.AddComponent<ShakeListener>().shakeMessage = "woodToWater";
+		c.wood = Obj("wood", -2, 0, 1);
+		c.water = Obj("water", 0, -3, 2, null, false);
+		GameObject luke = Obj("Luke", 1, 1);
+		c.nailPuller = Obj("nailPuller", -2, 0, -0.2f, c.wood);
+		c.nailPuller.AddComponent<DragListener>();
+		Level081NailPuller np = c.nailPuller.AddComponent<Level081NailPuller>();
+		np.luke = luke;
+		np.wood = c.wood;
+		np.waterAudio = Obj("waterAudio");
+		Step();
+		Shake();
+		Assert.Empty(c.wood.GetComponent<Animator>().triggers);
+		Step(8);
+		Assert.Equal(-0.7f, c.water.transform.position.y, 3);
+		Shake();
+		Assert.Equal("show", c.wood.GetComponent<Animator>().triggers[0]);
+		c.clickToNailPuller();
+		Drag(c.nailPuller.transform.position, luke.transform.position, false);
+		Meet(c.nailPuller, luke);
+		Up();
+		Assert.Equal(c.wood.transform, c.nailPuller.transform.parent);
+		Step(6.6f);
+		Assert.Equal(-3.3f, c.water.transform.position.y, 3);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level082Test {
+	static Level082Controller Build()
+	{
+		Level082Controller c = Level<Level082Controller>(82);
+		c.phoneSource = Obj("ring").GetComponent<AudioSource>();
+		c.phoneNumberSource = Obj("number").GetComponent<AudioSource>();
+		c.phoneBusySource = Obj("busy").GetComponent<AudioSource>();
+		c.phoneGudokSource = Obj("gudok").GetComponent<AudioSource>();
+		c.phone = Off(Obj("phone", 0, 0, 1));
+		c.doors = Obj("doors", 0, 0, 2);
+		Obj("door1", -1, 0, 2, c.doors);
+		Obj("Door2", 1, 0, 2, c.doors);
+		c.nigga = Off(Obj("nigga"));
+		c.luk = Obj("luk");
+		Obj("stoper", 3, 2);
+		GameObject nomera = Obj("nomera", 0, 0, 2, c.phone, false);
+		c.arrCifri = "73698".Select((d, i) => Obj(d.ToString(), i - 2, 1, 0, c.phone, false)).ToArray();
+		foreach (GameObject d in c.arrCifri) {
+			d.AddComponent<CircleCollider2D>();
+			d.AddComponent<Level082Cifri>().nomera = nomera;
+		}
+		Step();
+		c.scalePhone();
+		Step();
+		return c;
+	}
+
+	static void Dial(string number)
+	{
+		foreach (char d in number) {
+			GameObject digit = GameObject.Find(d.ToString());
+			Tap(digit);
+			Step(0.2f);
+			Meet(digit, GameObject.Find("stoper"));
+			Step(1.6f);
+		}
+	}
+
+	[Fact]
+	public void RightNumberAfterHatchKnocksManDownAndOpensExit()
+	{
+		Level082Controller c = Build();
+		c.openLuk();
+		Dial("773698");
+		Assert.True(c.phoneGudokSource.isPlaying);
+		Assert.False(c.arrCifri[0].GetComponent<CircleCollider2D>().enabled);
+		Step(8);
+		Assert.False(c.phone.activeSelf);
+		Assert.Contains("open", c.doors.GetComponent<Animator>().triggers);
+		Step(2);
+		Assert.True(c.nigga.activeSelf);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void WrongNumberGivesBusyTone()
+	{
+		Level082Controller c = Build();
+		Dial("773699");
+		Assert.True(c.phoneBusySource.isPlaying);
+		Assert.Equal(string.Empty, c.currentPass);
+		Assert.True(c.phone.GetComponent<BoxCollider2D>().enabled);
+	}
+}
