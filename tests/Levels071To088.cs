@@ -454,3 +454,262 @@ public class Level082Test {
 		Assert.True(c.phone.GetComponent<BoxCollider2D>().enabled);
 	}
 }
+
+public class Level083Test {
+	[Fact]
+	public void BranchClearsBothWiresThenCardOpensExit()
+	{
+		Level<AudioSource>(83);
+		GameObject vetka = Obj("vetka", 0, 2), left = Obj("provod1", -1.5f, 0, 1), right = Obj("provod2", 1.5f, 0, 1);
+		GameObject leftCol = Obj("left_col", -1.5f, 0, 1, left), rightCol = Obj("right_col", 1.5f, 0, 1, right);
+		vetka.AddComponent<DragListener>();
+		Level083Vetka v = vetka.AddComponent<Level083Vetka>();
+		v.iskri = Obj("iskri");
+		v.card2 = Off(Obj("card2"));
+		v.zamok = Obj("zamok", 2, 1.5f);
+		v.toolboxAudio = Obj("toolboxAudio");
+		v.electrocity = Obj("electrocity");
+		GameObject card = Item("card", -3, 1, "cardToZamok", v.zamok);
+		card.GetComponent<Entity>().receiver = vetka;
+		Step();
+		Drag(vetka.transform.position, new Vector3(-2, 0, 0), false);
+		Meet(vetka, leftCol);
+		Up();
+		Step(0.5f);
+		Drag(vetka.transform.position, new Vector3(2, 0, 0), false);
+		Meet(vetka, rightCol);
+		Up();
+		Assert.False(v.iskri.activeSelf);
+		Step(1);
+		Assert.Equal(3, left.transform.position.x);
+		Assert.Equal(-3, right.transform.position.x);
+		Assert.Equal(new Vector3(0, 2, 0), vetka.transform.position);
+		v.clickToPass(card);
+		Assert.True(InSlot(card));
+		Use(card, v.zamok);
+		Assert.True(v.card2.activeSelf);
+		Step(3);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level084Test {
+	[Fact]
+	public void TapStartsBottomDoorAnimation()
+	{
+		Level084Controller c = Level<Level084Controller>(84);
+		GameObject door = Obj("bottom_door");
+		door.GetComponent<Animator>().enabled = false;
+		Step();
+		c.clickToBottomDoor(door);
+		Assert.True(door.GetComponent<Animator>().enabled);
+	}
+}
+
+public class Level085Test {
+	[Fact]
+	public void NewspaperAndLighterSendValeraIntoBarrelAndOpenExit()
+	{
+		Level085Controller c = Level<Level085Controller>(85);
+		c.door = Obj("door", 0, 0, 3);
+		Obj("door1", -1, 0, 3, c.door);
+		Obj("Door2", 1, 0, 3, c.door);
+		c.nailPuller = Off(Obj("nailPuller"));
+		c.nigga = Off(Obj("nigga"));
+		c.plash = Obj("plash");
+		c.opener = Off(Item("opener", 1, 1, null));
+		c.opener.GetComponent<Entity>().clickToPickUp = false;
+		c.valera = Obj("valera", -1, 1);
+		c.valera.AddComponent<ShakeListener>().shakeMessage = "getLighter";
+		c.news_cap_open = Off(Obj("news_cap_open"));
+		c.newspaperInBochka = Obj("newspaperInBochka");
+		c.newspaperInBochka.GetComponent<SpriteRenderer>().enabled = false;
+		c.misli = Off(Obj("misli"));
+		c.valeInBochka = Off(Obj("valeInBochka"));
+		c.fire = Off(Obj("fire"));
+		c.doorlock = Obj("doorlock");
+		c.sprValeraOdet = new Sprite();
+		c.clickSource = c.door.GetComponent<AudioSource>();
+		GameObject bochka = Obj("bochka", 2, 1.5f), cap = Obj("news_cap");
+		GameObject puller = Item("puller", 3, 1.5f, "nailPullerToDoor", c.door);
+		c.newspaper = Item("newspaper", 0, 0, "showNewsPaperInBochka", bochka);
+		c.lighter = Off(Item("lighter", -2, 2, "showFire", bochka));
+		Step();
+		Pick(puller);
+		Use(puller, c.door);
+		Step(4);
+		Assert.Equal(c.sprValeraOdet, c.valera.GetComponent<SpriteRenderer>().sprite);
+		Assert.True(c.opener.GetComponent<Entity>().clickToPickUp);
+		Assert.False(c.nigga.activeSelf);
+		c.openNewsCap(cap);
+		c.getNewsPaper();
+		Assert.True(InSlot(c.newspaper));
+		Use(c.newspaper, bochka);
+		Shake();
+		Assert.True(c.lighter.activeSelf);
+		Assert.Null(c.valera.GetComponent<ShakeListener>());
+		Step(0.5f);
+		Pick(c.lighter);
+		Use(c.lighter, bochka);
+		Assert.True(c.fire.activeSelf);
+		Step(0.5f);
+		Assert.False(c.valera.activeSelf);
+		Step(2);
+		Assert.False(c.doorlock.activeSelf);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level086Test {
+	[Fact]
+	public void BarrelAndTwoBurntItemsMeltIciclesThenKeyOpensExit()
+	{
+		Level086Controllers c = Level<Level086Controllers>(86);
+		c.individualSeriDoor = Obj("individualSeriDoor", 0, 0, 3);
+		c.newspaperInIndividualSeri = Obj("newspaperInIndividualSeri", 0, 0, 3);
+		c.barrel = Obj("barrel", -2, 1);
+		c.barrel.AddComponent<DragListener>();
+		c.barrel.AddComponent<BarrelLevel086>();
+		c.barrelCollider = Obj("barrelCollider", 0, 1, 1);
+		c.fire = Obj("fire", 2, 1);
+		c.doorLock = Obj("doorLock", 3, 2);
+		c.doorLock.GetComponent<BoxCollider2D>().enabled = false;
+		c.key = Item("key", -3, 2, "openDoor", c.doorLock);
+		c.key.GetComponent<BoxCollider2D>().enabled = false;
+		c.swipeAudio = c.barrel.GetComponent<AudioSource>();
+		c.arrIcicle = new[] { Obj("icicle", 0, 2.5f, 3) };
+		c.newspaperEntity = Off(Obj("newspaper", -1, -1));
+		c.nailPuller = Obj("nailPuller", 1, -1);
+		c.nailPuller.GetComponent<BoxCollider2D>().enabled = false;
+		foreach (GameObject burnt in new[] { c.newspaperEntity, c.nailPuller }) {
+			burnt.AddComponent<DragListener>();
+			burnt.AddComponent<Level086DragbleObj>().objectCopy = Off(Obj(burnt.name + "_copy", 2, 1, 3));
+		}
+		Step();
+		c.openIndividualSeri();
+		Step(1.3f);
+		Assert.True(c.newspaperEntity.activeSelf);
+		Drag(c.barrel.transform.position, c.barrelCollider.transform.position, false);
+		Meet(c.barrel, c.barrelCollider);
+		Up();
+		Step(1.1f);
+		Assert.Equal(0, c.barrel.transform.position.x);
+		foreach (GameObject burnt in new[] { c.newspaperEntity, c.nailPuller }) {
+			Drag(burnt.transform.position, c.fire.transform.position, false);
+			Meet(burnt, c.fire);
+			Up();
+			Step(0.4f);
+			Assert.False(burnt.activeSelf);
+		}
+		Step(3);
+		Assert.Equal(0, c.arrIcicle[0].transform.localScale.x);
+		Pick(c.key);
+		Use(c.key, c.doorLock);
+		Step(1);
+		Assert.True(ExitOpen);
+	}
+}
+
+public class Level087Test {
+	static Level087Controller Build()
+	{
+		Level087Controller c = Level<Level087Controller>(87);
+		c.terminator = Obj("terminator", 1, 1);
+		c.glass_parts = Off(Obj("glass_parts"));
+		Step();
+		return c;
+	}
+
+	[Fact]
+	public void BurntAndSteamedTerminatorFallsToNailPuller()
+	{
+		Level087Controller c = Build();
+		c.hand = Obj("hand");
+		c.fire = Off(Obj("fire"));
+		c.fireTerminator = Off(Obj("fireTerminator"));
+		c.gidrant = Obj("gidrant", -1, 1);
+		c.water = Off(Obj("water"));
+		c.par = Off(Obj("par"));
+		c.terminator2 = new Sprite();
+		GameObject gun = Item("gun", -2, 1.5f, "showFire", c.terminator), puller = Item("puller", -3, 1.5f, "nailPullerToTermi", c.terminator);
+		Pick(gun, puller);
+		c.clickToGun();
+		Assert.False(c.hand.activeSelf);
+		Use(gun, c.terminator);
+		Step(5);
+		Assert.Equal(c.terminator2, c.terminator.GetComponent<SpriteRenderer>().sprite);
+		c.openGidrant();
+		Step(2.1f);
+		Assert.Equal(6, c.par.transform.position.y);
+		Use(puller, c.terminator);
+		Assert.False(c.terminator.activeSelf);
+		Assert.False(puller.activeSelf);
+		Step(2);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void NailPullerTooEarlyOnlySoundsTerminator()
+	{
+		Level087Controller c = Build();
+		GameObject puller = Item("puller", -3, 1.5f, "nailPullerToTermi", c.terminator);
+		Pick(puller);
+		Use(puller, c.terminator);
+		Assert.True(c.terminator.GetComponent<AudioSource>().isPlaying);
+		Assert.True(c.terminator.activeSelf);
+		Assert.True(InSlot(puller));
+	}
+}
+
+public class Level088Test {
+	static Level088Controller Build()
+	{
+		Level088Controller c = Level<Level088Controller>(88);
+		c.scvajina = Obj("scvajina");
+		c.zamok = Obj("zamok", 0, -1);
+		c.zamokTop = Obj("zamokTop", 0, 0, 0, c.zamok);
+		c.minigame = Obj("minigame");
+		c.arrPoints = new[] { Obj("point0"), Obj("point1"), Obj("point2") };
+		c.magicAudioSource = Obj("magic").GetComponent<AudioSource>();
+		c.errorAudioSource = Obj("error").GetComponent<AudioSource>();
+		c.clickAudioSource = Obj("click").GetComponent<AudioSource>();
+		c.arrSprScvajina = new[] { new Sprite { name = "s0" }, new Sprite { name = "s1" }, new Sprite { name = "s2" } };
+		Step(1.1f);
+		return c;
+	}
+
+	static void Turn(Level088Controller c, bool right)
+	{
+		string hole = c.scvajina.GetComponent<SpriteRenderer>().sprite.name;
+		GameObject key = Obj("key_" + (right ? hole : hole == "s0" ? "s1" : "s0"));
+		c.keyTouchDown(key);
+		c.clickToKey(key);
+		Step(2.6f);
+	}
+
+	[Fact]
+	public void RightKeyForEveryKeyholeOpensExit()
+	{
+		Level088Controller c = Build();
+		for (int i = 0; i < 3; i++) {
+			Turn(c, true);
+			Assert.Equal(Color.green, c.arrPoints[i].GetComponent<SpriteRenderer>().color);
+		}
+		Assert.False(c.minigame.activeSelf);
+		Step(2);
+		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void WrongKeyClearsProgress()
+	{
+		Level088Controller c = Build();
+		Turn(c, true);
+		Turn(c, false);
+		Assert.True(c.errorAudioSource.isPlaying);
+		Assert.Equal(Color.white, c.arrPoints[0].GetComponent<SpriteRenderer>().color);
+		Turn(c, true);
+		Turn(c, true);
+		Assert.True(c.minigame.activeSelf);
+	}
+}
