@@ -15,7 +15,7 @@ public static class Play {
 	public static T Level<T>(int level) where T : Component, new()
 	{
 		Host.NewScene(level);
-		Obj("Main Camera", 0, 0, -10, null, false).AddComponent<Camera>();
+		Obj("Main Camera", 0, 0, -10).AddComponent<Camera>();
 		new GameObject("Input").AddComponent<TouchListener>();
 		Inventory inventory = new GameObject("Inventory").AddComponent<Inventory>();
 		inventory.getEntity = new InventorySlot[6];
