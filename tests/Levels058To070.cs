@@ -93,7 +93,7 @@ public class Level059Test {
 		Meet(GameObject.Find("rock"), GameObject.Find("man"));
 		Step(1.5f);
 		Assert.Equal(0, c.hp_man);
-		Assert.True(GameObject.Find("main_menu").GetComponent<Animator>().triggers.Contains("show_menu"));
+		Assert.Contains("show_menu", GameObject.Find("main_menu").GetComponent<Animator>().triggers);
 		Assert.False(ExitOpen);
 	}
 }
@@ -404,7 +404,7 @@ public class Level067Test {
 		Level067Controller c = Scene();
 		c.clickToLever();
 		Step(3.1f);
-		Assert.True(GameObject.Find("main_menu").GetComponent<Animator>().triggers.Contains("show_menu"));
+		Assert.Contains("show_menu", GameObject.Find("main_menu").GetComponent<Animator>().triggers);
 		Assert.False(ExitOpen);
 	}
 }
