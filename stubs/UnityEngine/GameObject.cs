@@ -8,10 +8,6 @@ namespace UnityEngine {
 		internal readonly List<Component> components = new List<Component>();
 		bool active = true;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
