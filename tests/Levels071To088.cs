@@ -328,7 +328,6 @@ public class Level080Test {
 		GameObject light = Obj("light", -2, 1.5f), twix = Obj("twix", 1, 1), car = Obj("car", 2, 0, 1);
 		light.AddComponent<DragListener>();
 		light.AddComponent<Level080LightDragble>().lineRenderer = light.AddComponent<LineRenderer>();
-		light.GetComponent<LineRenderer>().SetVertexCount(2);
 		light.AddComponent<Level080Point>();
 		Level080Car c = car.AddComponent<Level080Car>();
 		c.carStoppedAudio = Obj("stopped");

@@ -51,7 +51,7 @@ namespace UnityEngine {
 	}
 
 	public class LineRenderer : Behaviour {
-		public Vector3[] positions = new Vector3[0];
+		public Vector3[] positions = new Vector3[2];
 
 		public void SetVertexCount(int count)
 		{
