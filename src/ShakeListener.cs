@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// Watches the accelerometer; a shake (more than shakeForce g) sends shakeMessage to the receiver
-/// ("Items" unless the scene sets one). After the handler, removeAfterShake removes the listener
-/// and clearAfterExecuting clears the message.
+/// ("Items" unless the scene sets one). removeAfterShake removes the listener once it is set, in the
+/// handler or later, so no later shake reaches the handler; clearAfterExecuting clears the message
+/// after the handler.
 /// </summary>
 public class ShakeListener : MonoBehaviour {
 	public GameObject receiver;
@@ -18,6 +19,10 @@ public class ShakeListener : MonoBehaviour {
 	}
 
 	void Update () {
+		if (removeAfterShake) {
+			Destroy(this);
+			return;
+		}
 		bool shaking = Input.acceleration.magnitude > shakeForce;
 		if (shaking && !isShaking) {
 			onShake();

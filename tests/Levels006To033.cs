@@ -500,6 +500,11 @@ public class Level028Test {
 		Assert.False(c.rope.activeSelf);
 		Step(2.5f);
 		Assert.True(ExitOpen);
+		Shake();
+		Step(1);
+		Assert.Equal(-3, c.pirateRight.transform.position.y, 3);
+		Assert.False(c.sword.activeSelf);
+		Assert.Null(c.GetComponent<ShakeListener>());
 	}
 }
 
