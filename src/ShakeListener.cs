@@ -2,9 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// Watches the accelerometer; a shake (more than shakeForce g) sends shakeMessage to the receiver
-/// ("Items" unless the scene sets one). removeAfterShake removes the listener once it is set, in the
-/// handler or later, so no later shake reaches the handler; clearAfterExecuting clears the message
-/// after the handler.
+/// ("Items" unless the scene sets one). removeAfterShake, set in the handler or later, removes the
+/// listener at its next Update, so no later shake reaches the handler; clearAfterExecuting clears the
+/// message after the handler.
 /// </summary>
 public class ShakeListener : MonoBehaviour {
 	public GameObject receiver;
@@ -36,10 +36,7 @@ public class ShakeListener : MonoBehaviour {
 			return;
 		}
 		(receiver != null ? receiver : GameObject.Find("Items")).SendMessage(shakeMessage);
-		if (removeAfterShake) {
-			Destroy(this);
-		}
-		else if (clearAfterExecuting) {
+		if (clearAfterExecuting) {
 			shakeMessage = null;
 		}
 	}
