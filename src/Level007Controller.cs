@@ -21,6 +21,7 @@ public class Level007Controller : MonoBehaviour {
 	public bool isFlagToBottom; 
 	public bool isRopeToPos;
 	public bool isWheelToPos;
+	bool isTelegaHidden;
 
 	void Start () {
 	
@@ -105,7 +106,8 @@ public class Level007Controller : MonoBehaviour {
 	
 	public void hideTelega()
 	{
-		if (isWheelToPos) {
+		if (isWheelToPos && !isTelegaHidden) {
+			isTelegaHidden = true;
 			TweenPosition.Begin(telega, 2, new Vector3(4, telega.transform.position.y, 0));
 			horseAudio.GetComponent<AudioSource>().Play();
 			knutAudio.GetComponent<AudioSource>().Play();

@@ -59,7 +59,7 @@ public class Level039Controller : MonoBehaviour {
 		}
 	}
 	void checkFishingRodComponents () {
-		CancelInvoke ();
+		CancelInvoke ("checkFishingRodComponents");
 		if (fishingRodCompenents.Count == 3) {
 			fishingRod.SetActive (true);
 			stone.GetComponent<DragListener>().isTouch = true;

@@ -21,9 +21,11 @@ public class Level047Uzel : MonoBehaviour
 	void OnTouchDrag (Vector2 pos)
 	{
 		if (!isSwiped && touchDownPos.y - pos.y > 0) {
+			// Where the desk stands once a rise still under way ends.
+			Vector3 deskPos = desk.GetComponent<TweenPosition> () != null ? desk.GetComponent<TweenPosition> ().to : desk.transform.position;
 			TweenPosition.Begin (gameObject, 0.5f, dragAreaTo);
-			TweenPosition.Begin (desk, 0.5f, new Vector3 (desk.transform.position.x, desk.transform.position.y + 0.75f, desk.transform.position.z));
-			if (desk.transform.position.y > 1.2f) {
+			TweenPosition.Begin (desk, 0.5f, new Vector3 (deskPos.x, deskPos.y + 0.75f, deskPos.z));
+			if (deskPos.y > 1.2f) {
 				GameObject.Find ("Items").GetComponent<Level047Controller> ().open ();
 			}
 			gameObject.GetComponent<BoxCollider2D> ().enabled = false;

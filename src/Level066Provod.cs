@@ -24,8 +24,11 @@ public class Level066Provod : MonoBehaviour {
 		// by chance already be the correct one.
 		transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, UnityEngine.Random.Range(0, 4) * 90));
 		// angle is the commanded z. It drops 5° per physics step, so a quarter turn takes 18
-		// steps.
+		// steps. At 0 it starts at -5, as after a turn that ends at 0.
 		angle = transform.eulerAngles.z;
+		if(angle == 0f) {
+			angle = -5f;
+		}
 
 		if(transform.eulerAngles.z == startRot.z) {
 			isTrueAngle = true;

@@ -106,6 +106,14 @@ public class Level067Human : MonoBehaviour {
 		}
 	}
 	
+	void OnTriggerExit2D (Collider2D col)
+	{
+		// Moved off the swap target again: no swap on release.
+		if(col.gameObject==collisedObj){
+			isCollised=false;
+		}
+	}
+	
 	void Update () {
 	
 	}

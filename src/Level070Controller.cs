@@ -21,8 +21,8 @@ public class Level070Controller : MonoBehaviour {
 		clickAudio.GetComponent<AudioSource>().Play();
 		currentPass +=go.name;
 		// Prefix check. After blue then red, currentPass is "bluered", which equals the first 7
-		// characters of the password.
-		if(password.Substring(0,currentPass.Length)==currentPass){
+		// characters of the password. An entry longer than the password is wrong.
+		if(password.StartsWith(currentPass)){
 			go.GetComponent<Level070Paint>().hidePaint();
 		}else{
 			errorAudio.GetComponent<AudioSource>().Play();

@@ -153,6 +153,7 @@ public class Level007Test {
 		Drag(c.telega.transform.position, Vector3.zero);
 		Step(2.5f);
 		Assert.True(ExitOpen);
+		Assert.Equal(1, GameObject.Find("Exit").GetComponent<AudioSource>().playCount);
 	}
 
 	[Fact]

@@ -51,6 +51,22 @@ public class Level039Test {
 		Step(1);
 		Assert.True(ExitOpen);
 	}
+
+	[Fact]
+	public void ReedCutWithinASecondOfAPartStillGivesTheStick()
+	{
+		var c = Level<Level039Controller>(39);
+		c.reed = Obj("reed", -3, 2);
+		c.stikeToInventory = Item("stick", 0, 3, null);
+		GameObject sickle = Item("sickle", -1, 2, "sickleToReed", c.reed), part = Item("p1", 1, 2, null);
+		part.GetComponent<Entity>().pickUpMessage = "putToInventory";
+		Step();
+		Pick(sickle, part);
+		Step(0.4f);
+		Use(sickle, c.reed);
+		Step(1);
+		Assert.True(InSlot(c.stikeToInventory));
+	}
 }
 
 public class Level040Test {
@@ -319,8 +335,8 @@ public class Level046Test {
 }
 
 public class Level047Test {
-	[Fact]
-	public void BothKnotsSwipedRaiseDeskAndOpenExit()
+	[Theory, InlineData(0.5f), InlineData(0f)]
+	public void BothKnotsSwipedRaiseDeskAndOpenExit(float pause)
 	{
 		var c = Level<Level047Controller>(47);
 		GameObject desk = Obj("desk", 0, 0.5f);
@@ -330,9 +346,10 @@ public class Level047Test {
 			u.AddComponent<Level047Uzel>().desk = desk;
 			Step();
 			Drag(u.transform.position, u.transform.position + new Vector3(0, -1));
-			Step(0.5f);
+			Step(pause);
 		}
-		Step(1);
+		Step(1.5f);
+		Assert.Equal(2, desk.transform.position.y, 3);
 		Assert.True(ExitOpen);
 	}
 }

@@ -331,11 +331,11 @@ public class Level065Test {
 }
 
 public class Level066Test {
-	[Fact]
-	public void RightWireThenLeverLightsTheKeyThatOpensTheDoor()
+	static Level066Controller Scene(float z)
 	{
 		Level066Controller c = Level<Level066Controller>(66);
 		GameObject w = Obj("provod", 0, 2);
+		w.transform.eulerAngles = new Vector3(0, 0, z);
 		w.AddComponent<Level066Provod>();
 		c.arrProvada = new[] { w };
 		c.magicAudio = Off(Obj("magic", collider: false));
@@ -346,6 +346,14 @@ public class Level066Test {
 		c.doorlock = Obj("doorlock", 3, 1, -1);
 		c.key = Off(Item("key", -2, 1, "openDoor", c.doorlock));
 		Step();
+		return c;
+	}
+
+	[Fact]
+	public void RightWireThenLeverLightsTheKeyThatOpensTheDoor()
+	{
+		Level066Controller c = Scene(0);
+		GameObject w = c.arrProvada[0];
 		for (int i = 0; i < 5 && !c.magicAudio.activeSelf; i++) {
 			c.rotateGo(w);
 			Step(0.4f);
@@ -359,6 +367,18 @@ public class Level066Test {
 		Use(c.key, c.doorlock);
 		Step(1);
 		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void ATileThatStartsAtZeroTurnsAtTheFirstClick()
+	{
+		Level066Controller c = Scene(90);
+		while (c.arrProvada[0].transform.eulerAngles.z != 0) {
+			c = Scene(90);
+		}
+		c.rotateGo(c.arrProvada[0]);
+		Step(0.4f);
+		Assert.Equal(270, c.arrProvada[0].transform.eulerAngles.z, 3);
 	}
 }
 
@@ -396,6 +416,22 @@ public class Level067Test {
 		c.clickToLever();
 		Step(5.1f);
 		Assert.True(ExitOpen);
+	}
+
+	[Fact]
+	public void DraggedOverAnotherAndAwayItGoesBackWithoutASwap()
+	{
+		Level067Controller c = Scene();
+		GameObject a = c.arrHumans[0], b = c.arrHumans[1];
+		Vector3 aPos = a.transform.position, bPos = b.transform.position;
+		Drag(aPos, bPos, false);
+		Meet(a, b);
+		Meet(a, b, false);
+		Move(new Vector3(0, 1));
+		Up();
+		Step(0.7f);
+		Assert.Equal(aPos, a.transform.position);
+		Assert.Equal(bPos, b.transform.position);
 	}
 
 	[Fact]
@@ -498,6 +534,7 @@ public class Level070Test {
 		foreach (GameObject p in c.arrPaints) {
 			c.clickToPaint(p);
 		}
+		c.clickToPaint(c.arrPaints[0]);
 		Step(4.1f);
 		Assert.Equal(-4.8f, c.desk.transform.position.x, 3);
 		Assert.True(ExitOpen);

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class TweenPosition : Tween {
 	Vector3 from;
-	Vector3 to;
+	public Vector3 to;
 
 	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
 	{

@@ -45,6 +45,11 @@ namespace UnityEngine {
 			Scene.invokes.RemoveAll(i => i.target == this);
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Scene.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
+
 		public static void print(object message)
 		{
 			Console.WriteLine(message);
