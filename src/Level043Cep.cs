@@ -3,6 +3,7 @@ using UnityEngine;
 public class Level043Cep : MonoBehaviour {
 	
 	Vector2 touchDownPos;
+	bool isSwiped;
 	public GameObject yazik;
 	public GameObject kazak;
 	public GameObject doorlock;
@@ -16,7 +17,8 @@ public class Level043Cep : MonoBehaviour {
 	}
 	
 	void OnTouchDrag (Vector2 pos) {
-		if (touchDownPos.x - pos.x < -5 ||touchDownPos.x - pos.x > 5) {
+		if (!isSwiped && (touchDownPos.x - pos.x < -5 ||touchDownPos.x - pos.x > 5)) {
+			isSwiped = true;
 			yazik.GetComponent<Animator>().enabled = true;
 			Invoke ("hideKazak", 1.2f);
 		}

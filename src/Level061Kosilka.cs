@@ -4,6 +4,7 @@ public class Level061Kosilka : MonoBehaviour {
 
 	Vector2 touchDownPos;
 	Vector2 touchDragPos;
+	bool isSwiped;
 
 	public GameObject[] arrTrava;
 	public GameObject rope;
@@ -26,10 +27,11 @@ public class Level061Kosilka : MonoBehaviour {
 
 	void OnTouchUp()
 	{
-		// Counts only a rightward swipe, drag x beyond down x by more than 40, and only once the
-		// engine smoke shows.
-		if(smoke.activeSelf && (touchDownPos.x - touchDragPos.x) < -40.0f)
+		// Counts only the first rightward swipe, drag x beyond down x by more than 40, and only once
+		// the engine smoke shows.
+		if(!isSwiped && smoke.activeSelf && (touchDownPos.x - touchDragPos.x) < -40.0f)
 		{
+			isSwiped = true;
 			TweenPosition.Begin(gameObject, 2.0f, new Vector3(4.0f, transform.position.y - 0.2f, -1.0f));
 			Destroy(gameObject.GetComponent<BoxCollider2D>());
 			// step2 resizes this new collider 2.2 s later, after the drive right has finished.

@@ -54,6 +54,13 @@ public class Level061Ruchka : MonoBehaviour {
 			if(GameObject.Find("Items").GetComponent<Level061Controller>().isEngineReady)
 			{
 				engineStartCount += 1;
+				// The third counted pull starts the engine. Its smoke is what the mower swipe requires.
+				if(engineStartCount == 3)
+				{
+					rope.GetComponent<AudioSource>().Play();
+					smoke.SetActive(true);
+					kosilka.GetComponent<Animator>().enabled = true;
+				}
 			}
 		}
 		else
@@ -63,14 +70,6 @@ public class Level061Ruchka : MonoBehaviour {
 			{
 				gameObject.GetComponent<AudioSource>().Play();
 			}
-		}
-		
-		// The third counted pull starts the engine. Its smoke is what the mower swipe requires.
-		if(engineStartCount == 3)
-		{
-			rope.GetComponent<AudioSource>().Play();
-			smoke.SetActive(true);
-			kosilka.GetComponent<Animator>().enabled = true;
 		}
 	}
 

@@ -98,6 +98,11 @@ public class Level067Controller : MonoBehaviour {
 			showMenu();
 			return;
 		}
+		// The lever is pulled once; a second click does not run the outcome again.
+		if(isLeverOn) {
+			return;
+		}
+		isLeverOn = true;
 		lever.GetComponent<Animator>().SetTrigger("on");
 		Invoke("goHumans", 0.5f);
 	}

@@ -64,6 +64,7 @@ public class Level068Controller : MonoBehaviour {
 	{
 		bell.GetComponent<AudioSource>().Play();
 		if(cat_face.activeSelf){
+			CancelInvoke("keyToBottom");
 			Invoke("keyToBottom",1f);
 		}
 	}

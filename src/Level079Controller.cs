@@ -33,8 +33,8 @@ public class Level079Controller : MonoBehaviour
             for (int i = 0; i < arrClothes.Length; i++)
             {
                 arrClothes[i].GetComponent<BoxCollider2D>().enabled = false;
-                Invoke("hideNigga", 1);
             }
+            Invoke("hideNigga", 1);
         }
     }
 

@@ -95,7 +95,7 @@ public class Level085Controller : MonoBehaviour {
         if (isNewsPaperToInventrory)
             return;
 
-        if (news_cap_open) {
+        if (news_cap_open.activeSelf) {
             newspaper.GetComponent<Entity>().PickUp();
             newspaper.GetComponent<SpriteRenderer>().enabled = true;
             isNewsPaperToInventrory = true;
