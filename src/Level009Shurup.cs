@@ -18,7 +18,7 @@ public class Level009Shurup : MonoBehaviour {
 		}
 		// The shot is fired at the screw's own screen position, so the hole lands on the screw and
 		// is parented to Items.
-		controller.fire((Vector2)Camera.main.WorldToScreenPoint(gameObject.transform.position), GameObject.Find("Items").gameObject);
+		controller.fire(Camera.main.WorldToScreenPoint(gameObject.transform.position), GameObject.Find("Items").gameObject);
 		sparks.SetActive(true);
 		sparks.GetComponent<AudioSource>().Play();
 		sparks.transform.position = gameObject.transform.position;

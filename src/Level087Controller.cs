@@ -61,7 +61,7 @@ public class Level087Controller : MonoBehaviour {
 
     void killTerminator() {
         // Tints the terminator to (131, 77, 77) over 1 s.
-        TweenColor.Begin(terminator, 1, (Color)new Color32(131,77,77,255));
+        TweenColor.Begin(terminator, 1, new Color32(131,77,77,255));
         water.SetActive(false);
         isTermiKilled = true;
     }
