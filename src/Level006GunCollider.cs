@@ -16,12 +16,10 @@ public class Level006GunCollider : MonoBehaviour {
 	
 	public void fire(Vector2 pos)
 	{		
-		Vector3 worldPos = Vector3.zero;
-
 		// The new hole goes to the end of the list first, so the last entry is always the one
 		// positioned on the next line.
 		holes.Add(Instantiate(hole));
-		worldPos = Camera.main.ScreenToWorldPoint(new Vector3(pos.x, pos.y, 0));
+		Vector3 worldPos = Camera.main.ScreenToWorldPoint(new Vector3(pos.x, pos.y, 0));
 		(holes[holes.Count - 1] as GameObject).transform.position = new Vector3(worldPos.x, worldPos.y, 0);
 		fire2();
 	}

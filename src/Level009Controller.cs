@@ -99,11 +99,9 @@ public class Level009Controller : MonoBehaviour {
 		if (!gun2.activeSelf) {
 			return;
 		}
-		Vector3 worldPos = Vector3.zero;
-		
 		animateGun();
 		holes.Add(Instantiate(hole));
-		worldPos = Camera.main.ScreenToWorldPoint(new Vector3(pos.x, pos.y, 0));
+		Vector3 worldPos = Camera.main.ScreenToWorldPoint(new Vector3(pos.x, pos.y, 0));
 		(holes[holes.Count - 1] as GameObject).transform.position = new Vector3(worldPos.x, worldPos.y, 0);
 		(holes[holes.Count - 1] as GameObject).transform.parent = gobject.transform;
 		// When the 16th hole is added, the five oldest are destroyed, which leaves 11.

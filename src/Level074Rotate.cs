@@ -47,8 +47,6 @@ public class Level074Rotate : MonoBehaviour {
         Quaternion rotDrag = Quaternion.FromToRotation(dragStart, drag);
         rotDrag *= startRotation; 
 
-        Quaternion rotCurr = Quaternion.Inverse(transform.localRotation) * rotDrag;
-		
         transform.localRotation = rotDrag;
 		
         // Counts as opened between 88 and 92 degrees. From then on isOpened blocks any further

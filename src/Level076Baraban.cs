@@ -29,13 +29,7 @@ public class Level076Baraban : MonoBehaviour
 
         Quaternion rotation = Quaternion.FromToRotation(dragStart, drag);
         rotation *= startRotation;
-        Quaternion relRot = Quaternion.Inverse(transform.localRotation) * rotation;
         transform.localRotation = rotation;
-
-        Vector3 dragRot = relRot.eulerAngles;
-        if (dragRot.z > 300)
-            dragRot.z = -360 + dragRot.z;
-        dragRot.z /= 12;
     }
 
     void OnTouchUp()
