@@ -18,20 +18,20 @@ public class Level058Row : MonoBehaviour {
 
 	public int getLeftShaibaCount()
 	{
-		int ret = 0;
+		int leftCount = 0;
 		for(int i = 0; i < arrShaiba.Length; i++)
 		{
 			if(!arrShaiba[i].GetComponent<Level058Shaiba>().isRight)
 			{
-				ret += 1;
+				leftCount += 1;
 			}
 		}
-		return ret;
+		return leftCount;
 	}
 
 	void shaibaToLeft()
 	{
-		bool flag = false; 
+		bool isMoved = false; 
 		// Only one puck moves per tap. Rows of four slide it 1.9 units, all other rows 1.0.
 		for(int i = 0; i < arrShaiba.Length; i++)
 		{
@@ -46,12 +46,12 @@ public class Level058Row : MonoBehaviour {
 					arrShaiba[i].GetComponent<Level058Shaiba>().toLeft(1.0f);
 				}
 				arrShaiba[i].GetComponent<Level058Shaiba>().isRight = false;
-				flag = true;
+				isMoved = true;
 				break;
 			}
 		}
 		// When no puck is left on the right, the row ignores taps and resets 0.3 s later.
-		if(!flag)
+		if(!isMoved)
 		{
 			gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			Invoke("toStartPosition", 0.3f);

@@ -35,13 +35,13 @@ public class Level066Controller : MonoBehaviour {
 	/// and collider2 stop taking clicks and the box zoom toggles after 0.5 s.
 	/// </summary>
 	public void checkFinish() {
-		int j = 0;
+		int trueAngleCount = 0;
 		for (int i = 0; i < arrProvada.Length; i++) {
 			if(arrProvada[i].GetComponent<Level066Provod>().isTrueAngle) {
-				j++;
+				trueAngleCount++;
 			}
 		}
-		if(j == arrProvada.Length) {
+		if(trueAngleCount == arrProvada.Length) {
 			for (int i = 0; i < arrProvada.Length; i++) {
 				arrProvada[i].GetComponent<BoxCollider2D>().enabled = false;
 			}

@@ -108,7 +108,7 @@ public class Level067Controller : MonoBehaviour {
 	}
 
 	void goHumans() {
-		int pos = 0;
+		int successCount = 0;
 
 		fonar.GetComponent<Animator>().enabled = true;
 
@@ -118,13 +118,13 @@ public class Level067Controller : MonoBehaviour {
 			arrHumans[i].GetComponent<SpriteRenderer>().sprite = arrSprHumans[i + 3];
 
 			if(arrHumans[i].GetComponent<Level067Human>().isSuccessPos) {
-				pos++;
+				successCount++;
 			}
 		}
 
 		// At least three humans must stand on their success spots. Otherwise they fall after 1.5
 		// s.
-		if(pos < 3) {
+		if(successCount < 3) {
 			Invoke("killHumans", 1.5f);
 		}
 		else {

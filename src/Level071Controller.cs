@@ -29,11 +29,11 @@ public class Level071Controller : MonoBehaviour {
 		for(int i=0;i<arrOwns.Length;i++){
 			arrOwnPos.Add(arrOwns[i].transform.position);
 		}
-		int rands=0;
+		int index=0;
 		for(int i=0;i<arrOwns.Length;i++){
-			rands=getRandom(i);
-			arrOwns[i].transform.position=(Vector3)arrOwnPos[rands];
-			randoms.Add(rands);
+			index=getRandom(i);
+			arrOwns[i].transform.position=(Vector3)arrOwnPos[index];
+			randoms.Add(index);
 		}
 	}
 	
@@ -42,11 +42,11 @@ public class Level071Controller : MonoBehaviour {
 	/// once per owl.
 	/// </summary>
 	int getRandom(int i)
-	{int rands=0;
+	{int index=0;
 		do{
-			rands=Random.Range(0,arrOwns.Length);
-		}while(randoms.Contains(rands));
-		return rands;
+			index=Random.Range(0,arrOwns.Length);
+		}while(randoms.Contains(index));
+		return index;
 	}
 	
 	/// <summary>

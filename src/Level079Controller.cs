@@ -20,14 +20,14 @@ public class Level079Controller : MonoBehaviour
 
     void checkFinish()
     {
-        int minus = 0;
+        int goodColorCount = 0;
         for (int i = 0; i < arrClothes.Length; i++)
         {
             if (arrClothes[i].GetComponent<Level079Clothes>().isGoodColor)
-                minus++;
+                goodColorCount++;
         }
 
-        if (minus == 3)
+        if (goodColorCount == 3)
         {
             magicAudio.GetComponent<AudioSource>().Play();
             for (int i = 0; i < arrClothes.Length; i++)
