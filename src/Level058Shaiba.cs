@@ -11,10 +11,10 @@ public class Level058Shaiba : MonoBehaviour {
 		controller = FindObjectOfType<Level058Controller>().GetComponent<Level058Controller>();
 	}
 
-	public void toLeft(float speed)
+	public void toLeft(float distance)
 	{
-		// The argument is a distance subtracted from local x, covered over 0.5 s.
-		TweenPosition.Begin (gameObject, 0.5f, new Vector3 (transform.localPosition.x - speed, transform.localPosition.y, transform.position.z));
+		// The distance is subtracted from local x, covered over 0.5 s.
+		TweenPosition.Begin (gameObject, 0.5f, new Vector3 (transform.localPosition.x - distance, transform.localPosition.y, transform.position.z));
 	}
 
 	public void toStartPos()

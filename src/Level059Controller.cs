@@ -13,7 +13,7 @@ public class Level059Controller : MonoBehaviour {
 	public Sprite sprCenterMonkey;
 
 	public int hp_man = 2;
-	int random;
+	int monkeyIndex;
 
 	public bool isMonkeyPrepare = false;
 	// Use this for initialization
@@ -34,57 +34,57 @@ public class Level059Controller : MonoBehaviour {
 		// Clears every pending Invoke on this component, so any throw or preparation already
 		// queued is dropped before a new cycle starts.
 		CancelInvoke();
-		// Uses the previous value of random, so this must run before random is reassigned.
+		// Uses the previous value of monkeyIndex, so this must run before monkeyIndex is reassigned.
 		monkeyToStartPosition();
 
-		bool flag = true;
+		bool isStoneLeft = true;
 		// The throwing monkey is the one above the pedestal the man stands on. If he is on none,
-		// random keeps its last value (0 at first).
+		// monkeyIndex keeps its last value (0 at first).
 		for(int i = 0; i < arrPedestals.Length; i++)
 		{
 			if(arrPedestals[i].GetComponent<Level059Pedestal>().isCollisionMan)
 			{
-				random = i;
+				monkeyIndex = i;
 				break;
 			}
 		}
 
 		// With no stones left this monkey never throws, and a pedestal tap can try again.
-		if(!arrMonkeys[random].GetComponent<Level059Monkey>().isHasStone)
+		if(!arrMonkeys[monkeyIndex].GetComponent<Level059Monkey>().isHasStone)
 		{
 			isMonkeyPrepare = false;
 			return;
 		}
 
-		if(random == 1)
+		if(monkeyIndex == 1)
 		{
-			arrMonkeys[random].GetComponent<SpriteRenderer>().sprite = sprCenterMonkeyWithStone;
+			arrMonkeys[monkeyIndex].GetComponent<SpriteRenderer>().sprite = sprCenterMonkeyWithStone;
 		}
 		else
 		{
-			arrMonkeys[random].GetComponent<SpriteRenderer>().sprite = sprLeftMonkeyWithStone;
+			arrMonkeys[monkeyIndex].GetComponent<SpriteRenderer>().sprite = sprLeftMonkeyWithStone;
 		}
 
-		arrMonkeys[random].transform.FindChild("rock").gameObject.SetActive(true);
+		arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject.SetActive(true);
 
 		// Spends the first still-active stone in the monkey's pile. Spending the last one disarms
 		// the monkey.
-		for(int i = 0; i < arrMonkeys[random].GetComponent<Level059Monkey>().arrStones.Length; i++)
+		for(int i = 0; i < arrMonkeys[monkeyIndex].GetComponent<Level059Monkey>().arrStones.Length; i++)
 		{
-			if(arrMonkeys[random].GetComponent<Level059Monkey>().arrStones[i].activeSelf)
+			if(arrMonkeys[monkeyIndex].GetComponent<Level059Monkey>().arrStones[i].activeSelf)
 			{
-				arrMonkeys[random].GetComponent<Level059Monkey>().arrStones[i].SetActive(false);
-				if(i == arrMonkeys[random].GetComponent<Level059Monkey>().arrStones.Length - 1)
+				arrMonkeys[monkeyIndex].GetComponent<Level059Monkey>().arrStones[i].SetActive(false);
+				if(i == arrMonkeys[monkeyIndex].GetComponent<Level059Monkey>().arrStones.Length - 1)
 				{
-					flag = false;
+					isStoneLeft = false;
 				}
 				break;
 			}
 		}
 
-		if(!flag)
+		if(!isStoneLeft)
 		{
-			arrMonkeys[random].GetComponent<Level059Monkey>().isHasStone = false;
+			arrMonkeys[monkeyIndex].GetComponent<Level059Monkey>().isHasStone = false;
 		}
 
 		isMonkeyPrepare = true;
@@ -98,17 +98,17 @@ public class Level059Controller : MonoBehaviour {
 	/// </summary>
 	public void checkFinish()
 	{
-		bool f = false;
+		bool isStoneActive = false;
 		for(int i = 0; i < arrStones.Length; i++)
 		{
 			if(arrStones[i].activeSelf)
 			{
-				f = true;
+				isStoneActive = true;
 				break;
 			}
 		}
 
-		if(!f)
+		if(!isStoneActive)
 		{			
 			disablePedestal();
 			Invoke("openDoor", 1.0f);
@@ -124,33 +124,33 @@ public class Level059Controller : MonoBehaviour {
 
 	void monkeyToStartPosition()
 	{
-		if(random == 1)
+		if(monkeyIndex == 1)
 		{
-			arrMonkeys[random].GetComponent<SpriteRenderer>().sprite = sprCenterMonkey;
+			arrMonkeys[monkeyIndex].GetComponent<SpriteRenderer>().sprite = sprCenterMonkey;
 		}
 		else
 		{
-			arrMonkeys[random].GetComponent<SpriteRenderer>().sprite = sprLeftMonkey;
+			arrMonkeys[monkeyIndex].GetComponent<SpriteRenderer>().sprite = sprLeftMonkey;
 		}
 
-		arrMonkeys[random].transform.FindChild("rock").gameObject.GetComponent<Level059Rock>().toStartPos();
-		arrMonkeys[random].transform.FindChild("rock").gameObject.SetActive(false);
+		arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject.GetComponent<Level059Rock>().toStartPos();
+		arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject.SetActive(false);
 	}
 
 	void stoneToMan()
 	{
 		// Each monkey index aims at its own fixed target. Index 1 is the centre monkey.
-		if(random == 0)
+		if(monkeyIndex == 0)
 		{
-			TweenPosition.Begin(arrMonkeys[random].transform.FindChild("rock").gameObject, 1.0f, new Vector3(-4.6f, -3.2f, arrMonkeys[random].transform.FindChild("rock").gameObject.transform.position.z));
+			TweenPosition.Begin(arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject, 1.0f, new Vector3(-4.6f, -3.2f, arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject.transform.position.z));
 		}
-		if(random == 1)
+		if(monkeyIndex == 1)
 		{
-			TweenPosition.Begin(arrMonkeys[random].transform.FindChild("rock").gameObject, 1.0f, new Vector3(0, -3.9f, arrMonkeys[random].transform.FindChild("rock").gameObject.transform.position.z));
+			TweenPosition.Begin(arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject, 1.0f, new Vector3(0, -3.9f, arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject.transform.position.z));
 		}
-		if(random == 2)
+		if(monkeyIndex == 2)
 		{
-			TweenPosition.Begin(arrMonkeys[random].transform.FindChild("rock").gameObject, 1.0f, new Vector3(-4.4f, -3.2f, arrMonkeys[random].transform.FindChild("rock").gameObject.transform.position.z));
+			TweenPosition.Begin(arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject, 1.0f, new Vector3(-4.4f, -3.2f, arrMonkeys[monkeyIndex].transform.FindChild("rock").gameObject.transform.position.z));
 		}
 
 		checkFinish();

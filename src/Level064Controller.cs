@@ -25,11 +25,11 @@ public class Level064Controller : MonoBehaviour {
 	/// Moves the shared collider onto the point. That point's line becomes the one following the
 	/// cursor.
 	/// </summary>
-	public void clickToPoint(GameObject points) {
-		collider.transform.position = points.transform.position;
+	public void clickToPoint(GameObject point) {
+		collider.transform.position = point.transform.position;
 		
-		points.transform.FindChild("LineObject").gameObject.GetComponent<Level064LineObject>().isPressed = true;
-		points.transform.FindChild("LineObject").gameObject.GetComponent<Level064LineObject>().isLineExist = false;
+		point.transform.FindChild("LineObject").gameObject.GetComponent<Level064LineObject>().isPressed = true;
+		point.transform.FindChild("LineObject").gameObject.GetComponent<Level064LineObject>().isLineExist = false;
 	}
 
 	/// <summary>
