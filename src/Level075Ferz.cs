@@ -88,7 +88,7 @@ public class Level075Ferz : MonoBehaviour
     {
         if (col.gameObject.name.Contains("ferz_col") && col.gameObject != ferzCollider.gameObject)
         {
-            print(string.Empty + col.gameObject.name);
+            print(col.gameObject.name);
             isCollisedWithAnoutherFerz = true;
         }
     }

@@ -121,8 +121,8 @@ public class Level088Controller : MonoBehaviour {
     }
 
     void zamokToStartPos() {
-        TweenPosition.Begin(zamok, 0, new Vector3(zamokStartPos.x, zamokStartPos.y, zamokStartPos.z));
-        TweenPosition.Begin(zamokTop, 0, new Vector3(zamokTopPos.x, zamokTopPos.y, zamokTopPos.z));
+        TweenPosition.Begin(zamok, 0, zamokStartPos);
+        TweenPosition.Begin(zamokTop, 0, zamokTopPos);
         showScvajina();
     }
 
